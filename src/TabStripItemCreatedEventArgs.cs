@@ -1,0 +1,25 @@
+using System;
+using FarsiLibrary.Win;
+
+namespace SelraRio
+{
+	/// <summary>
+	/// Carries the tab that was just created and selected.
+	/// </summary>
+	public class TabStripItemCreatedEventArgs: EventArgs
+	{
+		private FATabStripItem m_TabStrip;
+
+		public FATabStripItem CreatedTabStripItem
+		{
+			get { return m_TabStrip; }
+		}
+
+		public TabStripItemCreatedEventArgs(FATabStripItem tsi)
+		{
+			m_TabStrip = tsi;
+		}
+
+	}
+
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace SelraRio.XDocs
+{
+    /// <summary>
+    /// Represents the method that will handle the 
+    /// Attribute Added Or Removed events of XNode
+    /// </summary>
+    /// <param name="sender">XNode that raises this event</param>
+    /// <param name="e">Data that XNode object supplies</param>
+    public delegate void XAttributeAddedOrRemovedEventHandler(object sender, XAttributeAddedOrRemovedEventArgs e);
+
+}
