@@ -28,5 +28,10 @@ namespace SelraRio
         /// </summary>
         TimeSpan,
 
+        /// <summary>
+        /// A free text value
+        /// </summary>
+        Text,
+
     }
 }

@@ -346,8 +346,9 @@ namespace SelraRio
             grn.Attributes = CreateAttributeList(refElem, outElem, newlyCreated);
             AssignNodeToAttributes(grn.Attributes, grn);
             // The node is still built when the version does not match, and is only marked, so the
-            // user can see which elements the selected version would reject.
-            grn.WrongVersion = !NodesUtility.CheckVersion(m_AspVersion, refElem.GetAttribute(VERSION_ATTR_NAME));
+            // user can see which elements the selected version would reject. The reference root
+            // lists every version and is never wrong.
+            grn.WrongVersion = refElem != m_ReferenceDocument.DocumentElement && !NodesUtility.CheckVersion(m_AspVersion, refElem.GetAttribute(VERSION_ATTR_NAME));
             return grn;
         }
 
@@ -446,9 +447,9 @@ namespace SelraRio
 
         public XmlElement GetReferenceElement(string path)
         {
-            string[] pathArray = path.Split('\\');
-            // GetUpperBound(0) is the last index, so the whole path is resolved. Splitting an
-            // empty string gives one empty segment.
+            // GetUpperBound(0) is the last index, so the whole path is resolved. An empty path
+            // has no segments and gives the root of the reference document.
+            string[] pathArray = (path.Length > 0) ? path.Split('\\') : new string[0];
             return GetReferenceElement(pathArray, pathArray.GetUpperBound(0));
         }
 
@@ -464,7 +465,7 @@ namespace SelraRio
 
         public XmlElement GetReferenceElement(string path, bool checkVersion)
         {
-            string[] pathArray = path.Split('\\');
+            string[] pathArray = (path.Length > 0) ? path.Split('\\') : new string[0];
             return GetReferenceElement(pathArray, pathArray.GetUpperBound(0), checkVersion);
         }
 

@@ -13,10 +13,11 @@ namespace SelraRio {
 		#region IStackFrame Members
 		/// <summary>
 		/// Each node is removed from the document and also hidden, so it leaves both the model and
-		/// the view.
+		/// the view. The nodes come parent before child, so they are removed from the last one.
 		/// </summary>
 		public void Execute() {
-			foreach(GraphicNode gn in m_GrNodes) {
+			for(int i = m_GrNodes.Length - 1; i >= 0; i--) {
+				GraphicNode gn = m_GrNodes[i];
 				this.m_Document.RemoveNode(gn);
 				gn.Visible = false;
 			}

@@ -34,12 +34,16 @@ namespace SelraRio
         }
 
         /// <summary>
-        /// Execute moves the node back to OldPosition; CreateOpposite swaps the positions, giving
-        /// redo.
+        /// Execute moves the node back to OldPosition. MoveNode inserts before the given index of
+        /// the list that still holds the node, so a node below its target moves there directly
+        /// and a node above it passes its own subtree.
         /// </summary>
         public void Execute()
         {
-            m_Document.MoveNode(m_GrNode,this.m_OldPosition);
+            int target = this.m_OldPosition;
+            if (target > m_GrNode.Position)
+                target += NodesUtility.GetTotalChildrenCount(m_GrNode) + 1;
+            m_Document.MoveNode(m_GrNode, target);
         }
 
 		public GraphicNode GetGraphicNode()
@@ -49,8 +53,9 @@ namespace SelraRio
 
 		public IStackFrame CreateOpposite()
 		{
-			// Swapping old and new yields the frame that reverses this move.
-			return new NodeMovedStackFrame(m_GrNode, m_Document, m_NewPosition, m_OldPosition);
+			// Created before this frame runs, so the node's present position is where the reverse
+			// move puts it back.
+			return new NodeMovedStackFrame(m_GrNode, m_Document, m_GrNode.Position, m_OldPosition);
 		}
     }
 }

@@ -146,12 +146,13 @@ namespace SelraRio {
 		#endregion
 		/// <summary>
 		/// Field order is FillColor1, FillColor2, BorderColor, Font, FontColor, NodeKind, joined
-		/// with ", ". NodeStyleTypeConverter.ConvertFrom reads the fields in this same order.
+		/// with "; ", since colours and fonts hold commas. NodeStyleTypeConverter.ConvertFrom reads
+		/// the fields in this same order.
 		/// </summary>
 		public override string ToString() {
 			ColorConverter cc = new ColorConverter();
 			FontConverter fc = new FontConverter();
-			return String.Format("{0}, {1}, {2}, {3}, {4}, {5}",
+			return String.Format("{0}; {1}; {2}; {3}; {4}; {5}",
 				cc.ConvertToString(this.m_FillColor1),
 				cc.ConvertToString(this.m_FillColor2),
 				cc.ConvertToString(this.m_BorderColor),
@@ -224,7 +225,7 @@ namespace SelraRio {
 				FontConverter fc = new FontConverter();
 				// Fields are read by position. Any field beyond the end of the split keeps its
 				// value from DefaultStyle, so an input of just one colour changes only FillColor1.
-				string[] values = ((string)value).Split(',');
+				string[] values = ((string)value).Split(';');
 				// Starts from a copy of the default style, so the fields that are left out keep
 				// their default values.
 				NodeStyle ns = new NodeStyle(NodeStyle.DefaultStyle);

@@ -93,7 +93,7 @@ internal static class NodesUtility {
     var format = new StringFormat();
     format.LineAlignment = StringAlignment.Center;
 
-    if (node.Style.NodeKind == NodeKind.RoundRectangle) {
+    if (node.Style.NodeKind == GraphicNodeKind.Bubble) {
       using (
         var brush = new LinearGradientBrush(rect.Location, new Point(rect.X, rect.Y + rect.Height), node.Style.FillColor1,
           node.Style.FillColor2)) {

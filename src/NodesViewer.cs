@@ -14,8 +14,6 @@ namespace SelraRio
 	{		
 	}
 
-	public delegate void NodePositionChangedEventHandler(object sender, NodePositionChangedEventArgs e);
-    public delegate void NodeSelectedChangingEventHandler(object sender, NodeSelectedChangingEventArgs e);
 
 	
 	/// <summary>
@@ -626,7 +624,7 @@ namespace SelraRio
 		{
 			// Graphic nodes share the fixed NodeSize; other nodes are sized to their element name
 			// text, with 3 pixels added to the font height.
-			if (node.Style.NodeKind == NodeKind.Graphic)
+			if (node.Style.NodeKind == GraphicNodeKind.Bubble)
 				return m_NodeSize;
 			
 			Font font = node.Style.Font;

@@ -183,4 +183,49 @@ namespace SelraRio
       #endregion Methods 
 
    }
+
+   /// <summary>
+   /// Stores a RecentFilesCollection as the text its ToString writes: "path, alias; path, alias".
+   /// </summary>
+   public class RecentFilesCollectionTypeConverter : TypeConverter
+   {
+      public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+      {
+         return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+      }
+
+      public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
+      {
+         return destinationType == typeof(string) || base.CanConvertTo(context, destinationType);
+      }
+
+      public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
+      {
+         if (destinationType == typeof(string))
+         {
+            return value.ToString();
+         }
+         return base.ConvertTo(context, culture, value, destinationType);
+      }
+
+      /// <summary>
+      /// The entries are added oldest first, so the newest ends in front again. A path may hold
+      /// ", ", so the alias starts after the last one.
+      /// </summary>
+      public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+      {
+         if (value is string)
+         {
+            RecentFilesCollection rfc = new RecentFilesCollection();
+            string[] entries = ((string)value).Split(new string[] { "; " }, StringSplitOptions.RemoveEmptyEntries);
+            for (int i = entries.Length - 1; i >= 0; i--)
+            {
+               int comma = entries[i].LastIndexOf(", ");
+               rfc.Add(new RecentFileInfo(entries[i].Substring(0, comma), entries[i].Substring(comma + 2)));
+            }
+            return rfc;
+         }
+         return base.ConvertFrom(context, culture, value);
+      }
+   }
 }

@@ -279,6 +279,10 @@ namespace SelraRio
          m_OutputDocument.XmlResolver = null;
          m_OutputDocument.PreserveWhitespace = true;
          m_OutputDocument.Load(file);
+         m_IsParsed = false;
+         m_OutputDocument.NodeRemoved += new XmlNodeChangedEventHandler(outputDocument_NodeRemoved);
+         m_OutputDocument.NodeRemoving += new XmlNodeChangedEventHandler(outputDocument_NodeRemoving);
+         m_OutputDocument.NodeChanged += new XmlNodeChangedEventHandler(m_OutputDocument_NodeChanged);
          Path = file;
          OnDocumentChanged(EventArgs.Empty);
          OnDocumentLoaded(EventArgs.Empty);
@@ -389,6 +393,8 @@ namespace SelraRio
 			string[] arr = p.Split('\\');
 			int i = 0;
          XmlElement refElement = m_Engine.GetReferenceElement(arr);
+         // A path that is not in the reference creates nothing.
+         if (refElement == null) return nodes.ToArray();
 			// The walk starts at the first graphic node, so the list must already be parsed and
 			// not empty.
 			GraphicNode parentGrNode = m_GraphicNodes[0];
@@ -532,8 +538,9 @@ namespace SelraRio
             // index still equals position.
             m_GraphicNodes[i].Position -= childrenNodesCount + 1;
          }
-         // Remove the node from the list of graphic nodes
-         m_GraphicNodes.Remove(nodeToRemove);
+         // Remove the node and its descendants from the list of graphic nodes; index still
+         // equals position for them.
+         m_GraphicNodes.RemoveRange(nodeToRemove.Position, childrenNodesCount + 1);
          GraphicNode parentGrNode = nodeToRemove.ParentGraphicNode;
          if (parentGrNode != null)
          {

@@ -1,0 +1,9 @@
+namespace SelraRio.XDocs
+{
+    /// <summary>
+    /// One difference between two XDocuments, held by XDifferenceCollection.
+    /// </summary>
+    public class XDifference
+    {
+    }
+}
