@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using SelraRio.Settings;
 using System.Resources;
 
 namespace SelraRio

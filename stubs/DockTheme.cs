@@ -1,0 +1,82 @@
+// Stand-in for the DockPanelSuite theme packages (ThemeVS2005, ThemeVS2012, ThemeVS2015), which no
+// registry here serves. DockPanelSuite 3.1.1 itself is the real package, but its only theme is
+// internal and a DockPanel that keeps it refuses to show any content.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace WeifenLuo.WinFormsUI.Docking
+{
+	/// <summary>
+	/// A plain theme: the factories of DockPanelSuite's built-in theme, except for the auto-hide
+	/// strip, whose default covers the whole panel under Mono and hides the docked windows.
+	/// </summary>
+	public class PlainTheme : ThemeBase
+	{
+		#region Constructors ( 1 )
+
+		public PlainTheme()
+		{
+			using (DockPanel panel = new DockPanel())
+			{
+				DockPanelExtender from = panel.Theme.Extender;
+				Extender.DockPaneFactory = from.DockPaneFactory;
+				Extender.DockPaneSplitterControlFactory = from.DockPaneSplitterControlFactory;
+				Extender.WindowSplitterControlFactory = from.WindowSplitterControlFactory;
+				Extender.FloatWindowFactory = from.FloatWindowFactory;
+				Extender.DockWindowFactory = from.DockWindowFactory;
+				Extender.DockPaneCaptionFactory = from.DockPaneCaptionFactory;
+				Extender.DockPaneStripFactory = from.DockPaneStripFactory;
+				Extender.AutoHideWindowFactory = from.AutoHideWindowFactory;
+				Extender.PaneIndicatorFactory = from.PaneIndicatorFactory;
+				Extender.PanelIndicatorFactory = from.PanelIndicatorFactory;
+				Extender.DockOutlineFactory = from.DockOutlineFactory;
+				Extender.DockIndicatorFactory = from.DockIndicatorFactory;
+			}
+			Extender.AutoHideStripFactory = new EmptyAutoHideStripFactory();
+		}
+
+		#endregion Constructors
+
+		#region Nested Classes ( 2 )
+
+		private class EmptyAutoHideStripFactory : DockPanelExtender.IAutoHideStripFactory
+		{
+			public AutoHideStripBase CreateAutoHideStrip(DockPanel panel)
+			{
+				return new EmptyAutoHideStrip(panel);
+			}
+		}
+
+		/// <summary>
+		/// An auto-hide strip with no tabs that always stays 0×0.
+		/// </summary>
+		private class EmptyAutoHideStrip : AutoHideStripBase
+		{
+			public EmptyAutoHideStrip(DockPanel panel) : base(panel)
+			{
+			}
+
+			protected override Rectangle GetTabBounds(Tab tab)
+			{
+				return Rectangle.Empty;
+			}
+
+			protected override IDockContent HitTest(Point point)
+			{
+				return null;
+			}
+
+			protected override int MeasureHeight()
+			{
+				return 0;
+			}
+
+			protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+			{
+				base.SetBoundsCore(x, y, 0, 0, specified);
+			}
+		}
+
+		#endregion Nested Classes
+	}
+}
