@@ -323,7 +323,7 @@ namespace SelraRio
             this.rBtnDesign.AutoSize = true;
             this.rBtnDesign.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.rBtnDesign.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.rBtnDesign.ImageKey = "design.png";
+            this.rBtnDesign.ImageIndex = 1;
             this.rBtnDesign.ImageList = this.buttonsImageList;
             this.rBtnDesign.Location = new System.Drawing.Point(67, 6);
             this.rBtnDesign.Name = "rBtnDesign";
@@ -350,7 +350,7 @@ namespace SelraRio
             this.rBtnCode.AutoSize = true;
             this.rBtnCode.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.rBtnCode.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.rBtnCode.ImageKey = "code.png";
+            this.rBtnCode.ImageIndex = 0;
             this.rBtnCode.ImageList = this.buttonsImageList;
             this.rBtnCode.Location = new System.Drawing.Point(10, 6);
             this.rBtnCode.Name = "rBtnCode";
@@ -368,7 +368,7 @@ namespace SelraRio
             this.rButtnSplitView.Checked = true;
             this.rButtnSplitView.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.rButtnSplitView.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.rButtnSplitView.ImageKey = "both.png";
+            this.rButtnSplitView.ImageIndex = 2;
             this.rButtnSplitView.ImageList = this.buttonsImageList;
             this.rButtnSplitView.Location = new System.Drawing.Point(132, 6);
             this.rButtnSplitView.Name = "rButtnSplitView";
@@ -386,7 +386,7 @@ namespace SelraRio
             this.rBtnVertical.AutoSize = true;
             this.rBtnVertical.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.rBtnVertical.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.rBtnVertical.ImageKey = "vertical.png";
+            this.rBtnVertical.ImageIndex = 4;
             this.rBtnVertical.ImageList = this.buttonsImageList;
             this.rBtnVertical.Location = new System.Drawing.Point(309, 6);
             this.rBtnVertical.Name = "rBtnVertical";
@@ -404,7 +404,7 @@ namespace SelraRio
             this.rBtnHorizontal.Checked = true;
             this.rBtnHorizontal.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.rBtnHorizontal.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.rBtnHorizontal.ImageKey = "horizontal.png";
+            this.rBtnHorizontal.ImageIndex = 3;
             this.rBtnHorizontal.ImageList = this.buttonsImageList;
             this.rBtnHorizontal.Location = new System.Drawing.Point(230, 6);
             this.rBtnHorizontal.Name = "rBtnHorizontal";
