@@ -164,14 +164,8 @@ namespace Fireball.Syntax
 
 		#region Designer-set properties
 
-		/// <summary>
-		/// Gets or sets the text as lines; set by the designer.
-		/// </summary>
-		public string[] Lines
-		{
-			get { return m_Text.Replace("\r\n", "\n").Split('\n'); }
-			set { Text = string.Join("\r\n", value); }
-		}
+		/// <summary>Set by the designer; not used.</summary>
+		public string[] Lines { get; set; }
 
 		/// <summary>Set by the designer; the stand-in keeps every step.</summary>
 		public int MaxUndoBufferSize { get; set; }
@@ -408,13 +402,6 @@ namespace Fireball.Syntax.SyntaxDocumentParsers
 		#endregion
 
 		/// <summary>
-		/// Creates a parser without a language.
-		/// </summary>
-		public DefaultParser()
-		{
-		}
-
-		/// <summary>
 		/// Gets or sets the document the parser colours.
 		/// </summary>
 		public SyntaxDocument Document
@@ -552,16 +539,8 @@ namespace Fireball.Windows.Forms
 	/// </summary>
 	public class LineMarginRender
 	{
-		private Rectangle m_Bounds;
-
-		/// <summary>
-		/// Gets or sets the bounds.
-		/// </summary>
-		public Rectangle Bounds
-		{
-			get { return m_Bounds; }
-			set { m_Bounds = value; }
-		}
+		/// <summary>Set by the designer; not used.</summary>
+		public Rectangle Bounds { get; set; }
 	}
 
 	/// <summary>
@@ -1364,20 +1343,20 @@ namespace Fireball.Windows.Forms
 		}
 
 		/// <summary>
-		/// Raises the editor's KeyDown. A key a handler has handled does nothing more; the paste
-		/// keys go to Paste.
+		/// Raises the editor's KeyDown. A key a handler has handled does nothing more, not even
+		/// KeyPress. The paste keys go to Paste, and reach KeyPress like other edits.
 		/// </summary>
 		private void TextBox_KeyDown(object sender, KeyEventArgs e)
 		{
 			OnKeyDown(e);
-			if (!e.Handled && (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Insert)))
-			{
-				Paste();
-				e.Handled = true;
-			}
 			if (e.Handled)
 			{
 				e.SuppressKeyPress = true;
+			}
+			else if (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Insert))
+			{
+				Paste();
+				e.Handled = true;
 			}
 		}
 
