@@ -567,11 +567,7 @@ namespace SelraRio
 				m_CurrentNodesViewer = dsti.NodesViewer;
 				m_CurrentDocument = dsti.Document;
 				m_CurrentCodeEditor = dsti.CodeEditor;
-				// Reloading the editor text would mark the document unsaved. The saved flag is
-				// kept and restored around the reload.
-				bool issaved = m_CurrentDocument.IsSaved;
-				m_CurrentCodeEditor.Document.Text = m_CurrentDocument.Text;
-				m_CurrentDocument.IsSaved = issaved;
+				// The editor keeps its own text, which may hold typing the document has not seen.
 				if (m_CurrentDocument is XmlDocumentFile)
 					m_CurrentNodesViewer.GraphicNodes = ((XmlDocumentFile)m_CurrentDocument).GraphicNodes;
 			}

@@ -252,8 +252,15 @@ namespace SelraRio
                 if (m_GraphicNodes != value)
                     m_GraphicNodes.Clear();
 
+                // Collapsers of nodes that a reparse has replaced are disposed with them.
+                for (int i = Controls.Count - 1; i >= 0; i--)
+                {
+                    NodeCollapser old = Controls[i] as NodeCollapser;
+                    if (old != null && !value.Contains(old.NodeToCollapse))
+                        old.Dispose();
+                }
+
 				m_GraphicNodes = value;
-				SetNodesVisibility();
 
                 foreach (GraphicNode node in m_GraphicNodes)
                 {
@@ -282,9 +289,12 @@ namespace SelraRio
                         }
                     }
                 }
+                // Visibility is set once every collapser exists, so hidden nodes hide theirs.
+                SetNodesVisibility();
                 SetAutoScrollSize();
                 ResumeLayout();
                 PerformLayout();
+                Invalidate();
 			}
 		}
 		#endregion
@@ -909,6 +919,8 @@ namespace SelraRio
 			{
 				node.Collapsed = !node.Collapsed;
 				SetNodesVisibility();
+				SetAutoScrollSize();
+				PerformLayout();
 				Invalidate();
 			}
 		}
