@@ -174,10 +174,10 @@ namespace SelraRio
 
 			// Details views live in this control's own Controls, above the split container, so
 			// they are removed separately.
-			foreach (Control control in this.Controls)
+			for (int i = this.Controls.Count - 1; i >= 0; i--)
 			{
-				if (control is DetailsView)
-					control.Dispose();
+				if (this.Controls[i] is DetailsView)
+					this.Controls[i].Dispose();
 			}
 
             this.m_SelectedAttributeDescription = String.Empty;

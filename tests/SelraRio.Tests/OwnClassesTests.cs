@@ -10,7 +10,7 @@ namespace SelraRio.Tests
 {
     /// <summary>
     /// The program's own classes and resources: settings reaching a document tab, the forms that
-    /// read a .resx, and the reload dialog.
+    /// read a .resx, the reload dialog, and the properties pane's details views.
     /// </summary>
     public class OwnClassesTests
     {
@@ -99,6 +99,18 @@ namespace SelraRio.Tests
                 explorer.AskFilesReloadIfChanged();
                 Assert.Contains("appSettings", doc.Text);
                 Assert.DoesNotContain("system.web", doc.Text);
+            }
+        }
+
+        [Fact]
+        public void ClearPropertiesRemovesEveryDetailsView()
+        {
+            using (PropViewer viewer = new PropViewer())
+            {
+                for (int i = 0; i < 3; i++)
+                    viewer.Controls.Add(new DetailsView());
+                viewer.ClearProperties();
+                Assert.Empty(viewer.Controls.OfType<DetailsView>());
             }
         }
     }
