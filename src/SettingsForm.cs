@@ -117,13 +117,13 @@ namespace SelraRio
         private void ApplySettings()
         {
             // A null stored style falls back to the built-in default, so the style fields are
-            // never null after this.
-            m_NormalNodeStyle = Settings.Default.NormalNodeStyle != null ? Settings.Default.NormalNodeStyle : NodeStyle.DefaultStyle;
-            m_NormalSelectedNodeStyle = Settings.Default.NormalSelectedNodeStyle != null ? Settings.Default.NormalSelectedNodeStyle : NodeStyle.DefaultSelectedStyle;
-            m_NotFoundNodeStyle = Settings.Default.NotFoundNodeStyle != null ? Settings.Default.NotFoundNodeStyle : NodeStyle.DefaultNotFoundStyle;
-            m_NotFoundSelectedNodeStyle = Settings.Default.NotFoundSelectedNodeStyle != null ? Settings.Default.NotFoundSelectedNodeStyle : NodeStyle.DefaultNotFoundSelectedStyle;
-            m_RootNodeStyle = Settings.Default.RootNodeStyle != null ? Settings.Default.RootNodeStyle : NodeStyle.DefaultRootStyle;
-            m_RootSelectedNodeStyle = Settings.Default.RootSelectedNodeStyle != null ? Settings.Default.RootSelectedNodeStyle : NodeStyle.DefaultRootStyle;
+            // never null after this. They are copies, so Cancel leaves the stored styles alone.
+            m_NormalNodeStyle = new NodeStyle(Settings.Default.NormalNodeStyle != null ? Settings.Default.NormalNodeStyle : NodeStyle.DefaultStyle);
+            m_NormalSelectedNodeStyle = new NodeStyle(Settings.Default.NormalSelectedNodeStyle != null ? Settings.Default.NormalSelectedNodeStyle : NodeStyle.DefaultSelectedStyle);
+            m_NotFoundNodeStyle = new NodeStyle(Settings.Default.NotFoundNodeStyle != null ? Settings.Default.NotFoundNodeStyle : NodeStyle.DefaultNotFoundStyle);
+            m_NotFoundSelectedNodeStyle = new NodeStyle(Settings.Default.NotFoundSelectedNodeStyle != null ? Settings.Default.NotFoundSelectedNodeStyle : NodeStyle.DefaultNotFoundSelectedStyle);
+            m_RootNodeStyle = new NodeStyle(Settings.Default.RootNodeStyle != null ? Settings.Default.RootNodeStyle : NodeStyle.DefaultRootStyle);
+            m_RootSelectedNodeStyle = new NodeStyle(Settings.Default.RootSelectedNodeStyle != null ? Settings.Default.RootSelectedNodeStyle : NodeStyle.DefaultRootStyle);
             nudSpacesForReplace.Value = Settings.Default.NumberOfSpaces;
             chBoxReplaceTabs.Checked = Settings.Default.ReplaceTabs;
             rButtonDontInsert.Checked = Settings.Default.DontInsertDefault;

@@ -160,5 +160,26 @@ namespace SelraRio.Tests
                 Settings.Default.Reload();
             }
         }
+
+        [Fact]
+        public void SettingsCancelLeavesTheStoredNodeStyle()
+        {
+            try
+            {
+                string before = Settings.Default.RootNodeStyle.ToString();
+                using (SettingsForm form = new SettingsForm())
+                {
+                    form.Show();
+                    // The Styles page starts on the root style.
+                    Find<ComboBoxColorPicker>(form, "nodeBorderColorPicker").Color = Color.DarkOrange;
+                    Find<Button>(form, "btnCancel").PerformClick();
+                }
+                Assert.Equal(before, Settings.Default.RootNodeStyle.ToString());
+            }
+            finally
+            {
+                Settings.Default.Reload();
+            }
+        }
     }
 }
