@@ -6,6 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
+// Mono's WinForms serves one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SelraRio.Tests
 {
     /// <summary>
