@@ -490,8 +490,6 @@ namespace SelraRio.IntelliSense
                     else
                         isComment = false;
 
-                    // When the loop ends without finding a closing character, i equals doc.Length,
-                    // so the fallback substring below reaches one past the end of the text.
                     for (i = pos + 1; i < doc.Length; i++)
                     {
                         if (isComment)
@@ -508,7 +506,7 @@ namespace SelraRio.IntelliSense
                         }
                     }
 
-                    return new Tag(doc.Substring(pos, i-pos+1), pos, i);
+                    return new Tag(doc.Substring(pos, i-pos), pos, i);
                 }
 
                 pos--;
