@@ -406,9 +406,10 @@ namespace SelraRio.IntelliSense
                     while (tags.Count > 0 && tags[tags.Count - 1].TagStartIndex < t.TagEndIndex)
                         tags.RemoveAt(tags.Count - 1);
 
-                    // When a comment is present it ends up as the last tag collected from this
-                    // walk, and ShowISense reads tags[0] as the innermost tag.
-                    tags.Add(t);
+                    // Only a comment around the caret is added: with the tags it held dropped,
+                    // it is tags[0], and ShowISense shows nothing. One before the caret is skipped.
+                    if (t.TagEndIndex > initialPos)
+                        tags.Add(t);
                 }
                 else if (t.IsClosed)
                 {
