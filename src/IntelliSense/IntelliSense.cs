@@ -474,9 +474,9 @@ namespace SelraRio.IntelliSense
             if (pos >= doc.Length)
                 pos = doc.Length - 1;
 
-            // If caret is positioned right after the ending bracket
-            // and before an opening one, step back onto the ending bracket.
-            if (pos > 0 && doc[pos - 1] == '>' && doc[pos] == '<')
+            // If caret is positioned right before an opening bracket, step
+            // back: that tag lies after the caret.
+            if (pos > 0 && doc[pos] == '<')
                 pos--;
 
             while(pos >= 0)
