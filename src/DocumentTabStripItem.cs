@@ -873,8 +873,10 @@ namespace SelraRio
         private void m_ISense_IntelliSenseAccepted(object sender, EventArgs e)
         {
             // Accepting a suggestion opens the list again straight away, so completion can
-            // continue.
-            ShowISense();
+            // continue. The IntelliSense is shared by all tabs: only the shown tab, whose editor
+            // showed the list, acts.
+            if (this.Visible)
+                ShowISense();
         }
 
         private void m_ISense_IntelliSenseCancelled(object sender, EventArgs e)
