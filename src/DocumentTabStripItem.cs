@@ -863,7 +863,7 @@ namespace SelraRio
                 // The line height is taken as 5/4 of the font height. A 16 px font gives 20 px, so
                 // caret line 3 puts the list at y = 80, just below that line.
                 int lineOffset = this.CodeEditor.Font.Height * 5 / 4;
-                Point currentPoint = new Point(this.CodeEditor.Caret.LogicalPosition.Y * 2 * lineOffset,
+                Point currentPoint = new Point(this.CodeEditor.Caret.LogicalPosition.X * 2 * lineOffset,
                     (this.CodeEditor.Caret.LogicalPosition.Y + 1) * lineOffset);
                 m_ISense.ShowISense(this.FindForm(), this.CodeEditor,
                     this.CodeEditor.PointToScreen(currentPoint), selectFilter);
