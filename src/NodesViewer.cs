@@ -582,7 +582,7 @@ namespace SelraRio
 						}
 						else
 						{
-							TryAddToCurrentLevelNodes(grNode.Location.Y + height + VerticalScroll.Value, grNode.Position+1);
+							TryAddToCurrentLevelNodes(grNode.Location.Y + height, grNode.Position+1);
 						}
 					
 						// Starts at index 1 because the slot before the first child has already
@@ -592,7 +592,7 @@ namespace SelraRio
 							GraphicNode chGrNode = grNode.ChildGraphicNodes[n];
 							if (chGrNode.Visible)
 							{
-								TryAddToCurrentLevelNodes(chGrNode.Location.Y + VerticalScroll.Value, chGrNode.Position);
+								TryAddToCurrentLevelNodes(chGrNode.Location.Y, chGrNode.Position);
 								// After the last visible sibling, adds a slot below its whole
 								// visible subtree, so a node can be dropped at the end of the
 								// group.
@@ -601,7 +601,7 @@ namespace SelraRio
 									if (m_SelectedGrNode != chGrNode)
 									{
 										int ht = (NodesUtility.GetTotalVisibleChildrenCount(chGrNode)+1)*height;
-										TryAddToCurrentLevelNodes(chGrNode.Location.Y + ht + VerticalScroll.Value, chGrNode.Position + NodesUtility.GetTotalChildrenCount(chGrNode)+1);
+										TryAddToCurrentLevelNodes(chGrNode.Location.Y + ht, chGrNode.Position + NodesUtility.GetTotalChildrenCount(chGrNode)+1);
 									}
 								}
 							}
@@ -755,7 +755,7 @@ namespace SelraRio
 		{						
 			Point pos = PointToClient(Control.MousePosition);
 
-			int ypos = pos.Y;
+			int ypos = pos.Y - this.AutoScrollPosition.Y;
 			// Half a node step is the granularity: with the default height 30 and spacing 2 this
 			// is 32/2 = 16, so the splitter is recomputed only when the mouse crosses a 16-pixel
 			// band.
@@ -819,7 +819,7 @@ namespace SelraRio
 			{
 				// While the node is above the last drop slot, the view scrolls to keep the
 				// floating copy visible.
-				if (m_SelectedGrNode.Location.Y < m_CurrentLevelPositions.Keys[m_CurrentLevelPositions.Count-1] - VerticalScroll.Value)
+				if (m_SelectedGrNode.Location.Y < m_CurrentLevelPositions.Keys[m_CurrentLevelPositions.Count-1])
 				{
 					Point p = ScrollToControl(m_DraggedNode);
 					SetDisplayRectLocation(0, p.Y);					
