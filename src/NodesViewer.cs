@@ -822,7 +822,7 @@ namespace SelraRio
 				if (m_SelectedGrNode.Location.Y < m_CurrentLevelPositions.Keys[m_CurrentLevelPositions.Count-1])
 				{
 					Point p = ScrollToControl(m_DraggedNode);
-					SetDisplayRectLocation(0, p.Y);					
+					AutoScrollPosition = new Point(0, -p.Y);
 				}
 			}
 		}
