@@ -720,6 +720,7 @@ namespace SelraRio
 					m_DraggedNode.Left = m_SelectedGrNode.Location.X + this.AutoScrollPosition.X;
 					m_DraggedNode.Top = m_SelectedGrNode.Location.Y + this.AutoScrollPosition.Y;
 					m_DraggedNode.LocationChanged += new EventHandler(draggedNode_LocationChanged);
+					m_splTop = m_tmpPos = -1;
 
 					GetNodePositions(m_SelectedGrNode.Level);
 				}
