@@ -15,8 +15,15 @@ namespace SelraRio.Tests
     /// Completion (Ctrl+Space in a document tab's editor) and node dragging in a tab's diagram,
     /// driven through the handlers the program's controls call.
     /// </summary>
-    public class IntelliSenseAndDragTests
+    public class IntelliSenseAndDragTests : IDisposable
     {
+        /// <summary>Closes the lists left open, which would stay on screen for later tests.</summary>
+        public void Dispose()
+        {
+            foreach (Form list in Application.OpenForms.OfType<IntelliSense.IntelliForm>().ToArray())
+                list.Close();
+        }
+
         static void Call(object target, string method, EventArgs e)
         {
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null,
