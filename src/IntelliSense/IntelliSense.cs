@@ -406,9 +406,10 @@ namespace SelraRio.IntelliSense
                     while (tags.Count > 0 && tags[tags.Count - 1].TagStartIndex < t.TagEndIndex)
                         tags.RemoveAt(tags.Count - 1);
 
-                    // When a comment is present it ends up as the last tag collected from this
-                    // walk, and ShowISense reads tags[0] as the innermost tag.
-                    tags.Add(t);
+                    // Only a comment around the caret is added: with the tags it held dropped,
+                    // it is tags[0], and ShowISense shows nothing. One before the caret is skipped.
+                    if (t.TagEndIndex > initialPos)
+                        tags.Add(t);
                 }
                 else if (t.IsClosed)
                 {
@@ -473,9 +474,9 @@ namespace SelraRio.IntelliSense
             if (pos >= doc.Length)
                 pos = doc.Length - 1;
 
-            // If caret is positioned right after the ending bracket
-            // and before an opening one, step back onto the ending bracket.
-            if (pos > 0 && doc[pos - 1] == '>' && doc[pos] == '<')
+            // If caret is positioned right before an opening bracket, step
+            // back: that tag lies after the caret.
+            if (pos > 0 && doc[pos] == '<')
                 pos--;
 
             while(pos >= 0)
@@ -490,8 +491,6 @@ namespace SelraRio.IntelliSense
                     else
                         isComment = false;
 
-                    // When the loop ends without finding a closing character, i equals doc.Length,
-                    // so the fallback substring below reaches one past the end of the text.
                     for (i = pos + 1; i < doc.Length; i++)
                     {
                         if (isComment)
@@ -508,7 +507,7 @@ namespace SelraRio.IntelliSense
                         }
                     }
 
-                    return new Tag(doc.Substring(pos, i-pos+1), pos, i);
+                    return new Tag(doc.Substring(pos, i-pos), pos, i);
                 }
 
                 pos--;
