@@ -132,6 +132,8 @@ namespace SelraRio.Tests
                 Call(explorer.OwnedForms.Last(), "OnIntelliAccept", EventArgs.Empty);
                 // The list, then the list again for the new element's attributes, in that tab only.
                 Assert.Equal(2, shown);
+                Assert.Contains("\r\n<pages", ((DocumentTabStripItem)explorer.TabStripItems[1]).CodeEditor.Document.Text);
+                Assert.DoesNotContain("<pages", ((DocumentTabStripItem)explorer.TabStripItems[0]).CodeEditor.Document.Text);
             }
         }
 
