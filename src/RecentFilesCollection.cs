@@ -210,7 +210,8 @@ namespace SelraRio
 
       /// <summary>
       /// The entries are added oldest first, so the newest ends in front again. A path may hold
-      /// ", ", so the alias starts after the last one.
+      /// ", ", so the alias starts after the last one. The stored setting comes back without the
+      /// trailing space of a last entry that has no alias.
       /// </summary>
       public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
       {
@@ -220,8 +221,9 @@ namespace SelraRio
             string[] entries = ((string)value).Split(new string[] { "; " }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = entries.Length - 1; i >= 0; i--)
             {
-               int comma = entries[i].LastIndexOf(", ");
-               rfc.Add(new RecentFileInfo(entries[i].Substring(0, comma), entries[i].Substring(comma + 2)));
+               string entry = entries[i].EndsWith(",") ? entries[i] + " " : entries[i];
+               int comma = entry.LastIndexOf(", ");
+               rfc.Add(new RecentFileInfo(entry.Substring(0, comma), entry.Substring(comma + 2)));
             }
             return rfc;
          }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using SelraRio.Properties;
 using Xunit;
 
 // Mono's WinForms serves one test at a time.
@@ -192,6 +193,26 @@ namespace SelraRio.Tests
             RecentFilesCollection filesBack = (RecentFilesCollection)fc.ConvertFromString(fc.ConvertToString(files));
             Assert.Equal(files.ToString(), filesBack.ToString());
             Assert.Equal("Site", filesBack[0].AliasOrProjectName);
+        }
+
+        [Fact]
+        public void RecentFileWithoutAliasSurvivesTheStoredSettings()
+        {
+            RecentFilesCollection before = Settings.Default.RecentFiles;
+            try
+            {
+                RecentFilesCollection files = new RecentFilesCollection();
+                files.Add(new RecentFileInfo("/tmp/site/web.config", ""));
+                Settings.Default.RecentFiles = files;
+                Settings.Default.Save();
+                Settings.Default.Reload();
+                Assert.Equal("/tmp/site/web.config", Settings.Default.RecentFiles[0].Path);
+            }
+            finally
+            {
+                Settings.Default.RecentFiles = before;
+                Settings.Default.Save();
+            }
         }
 
         [Fact]
