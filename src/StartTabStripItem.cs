@@ -261,7 +261,7 @@ namespace SelraRio {
 			listViewGroup1.Name = "Recent Projects";
 			this.recentProjectsListView.Groups.AddRange(new System.Windows.Forms.ListViewGroup[] {
             listViewGroup1});
-			this.recentProjectsListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+			this.recentProjectsListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
 			listViewItem1.Group = listViewGroup1;
 			listViewItem1.StateImageIndex = 0;
 			this.recentProjectsListView.Items.AddRange(new System.Windows.Forms.ListViewItem[] {
@@ -274,7 +274,7 @@ namespace SelraRio {
 			this.recentProjectsListView.SmallImageList = this.imageList1;
 			this.recentProjectsListView.TabIndex = 6;
 			this.recentProjectsListView.UseCompatibleStateImageBehavior = false;
-			this.recentProjectsListView.View = System.Windows.Forms.View.SmallIcon;
+			this.recentProjectsListView.View = System.Windows.Forms.View.Details;
 			this.recentProjectsListView.ItemActivate += new System.EventHandler(this.recentProjectsListView_ItemActivate);
 			// 
 			// columnHeader1
@@ -290,7 +290,7 @@ namespace SelraRio {
 			listViewGroup2.Name = "Recent Files";
 			this.recentFilesListView.Groups.AddRange(new System.Windows.Forms.ListViewGroup[] {
             listViewGroup2});
-			this.recentFilesListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+			this.recentFilesListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
 			listViewItem2.Group = listViewGroup2;
 			listViewItem2.StateImageIndex = 0;
 			this.recentFilesListView.Items.AddRange(new System.Windows.Forms.ListViewItem[] {
@@ -303,7 +303,7 @@ namespace SelraRio {
 			this.recentFilesListView.SmallImageList = this.imageList1;
 			this.recentFilesListView.TabIndex = 7;
 			this.recentFilesListView.UseCompatibleStateImageBehavior = false;
-			this.recentFilesListView.View = System.Windows.Forms.View.SmallIcon;
+			this.recentFilesListView.View = System.Windows.Forms.View.Details;
 			this.recentFilesListView.ItemActivate += new System.EventHandler(this.recentFilesListView_ItemActivate);
 			// 
 			// columnHeader2
