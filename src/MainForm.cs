@@ -460,6 +460,16 @@ namespace SelraRio
 		}
 
 		/// <summary>
+		/// Coming back to the window is when files changed by another program are offered for
+		/// reload.
+		/// </summary>
+		protected override void OnActivated(EventArgs e)
+		{
+			base.OnActivated(e);
+			m_DocumentsExplorer.AskFilesReloadIfChanged();
+		}
+
+		/// <summary>
 		/// Unsaved documents are listed once: Yes saves them, No drops them, Cancel stays. The
 		/// settings are saved on the way out.
 		/// </summary>
