@@ -324,6 +324,7 @@ namespace SelraRio
 					m_CurrentProject.AddFile(projFile);
 				}
 			}
+			m_CurrentProject.Save();
 			DrawTreeView();
 		}
 

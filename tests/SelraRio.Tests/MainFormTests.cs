@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FarsiLibrary.Win;
 using Xunit;
@@ -87,6 +88,22 @@ namespace SelraRio.Tests
                 Assert.Equal("site", form.ProjectExplorer.Project.ProjectName);
                 Assert.Equal(new[] { "web.config", "notes.txt" },
                     form.ProjectExplorer.Project.Documents.Select(d => Path.GetFileName(d.Path)).ToArray());
+                return null;
+            });
+        }
+
+        [Fact]
+        public void FilesDroppedOnTheProjectExplorerAreSaved()
+        {
+            Run<object>(form =>
+            {
+                string path = ModelTests.WriteTemp("site.aspproj", "");
+                string[] files = { Path.Combine(Path.GetDirectoryName(path), "web.config"), Path.Combine(Path.GetDirectoryName(path), "notes.txt") };
+                form.NewProject(path);
+                TreeView tree = form.ProjectExplorer.Controls.OfType<TreeView>().Single();
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] {
+                    new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy) });
+                Assert.Equal(files, ProjectInfo.Open(path).Documents.Select(d => d.Path).ToArray());
                 return null;
             });
         }
