@@ -180,7 +180,8 @@ namespace SelraRio
 
         /// <summary>
         /// DocumentFileSaving handlers may replace the text before it is written. m_Saving is set
-        /// first so the watcher ignores this write. On failure it is reset and the exception
+        /// first so the watcher ignores this write; only when the watcher already watches file,
+        /// since a write to a new path is never seen. On failure it is reset and the exception
         /// rethrown.
         /// </summary>
         public virtual void Save(string file)
@@ -189,7 +190,7 @@ namespace SelraRio
 
             try
             {
-                m_Saving = true;
+                m_Saving = file == Path;
                 DocumentFileSavingEventArgs e = new DocumentFileSavingEventArgs(m_Text);
                 OnDocumentFileSavingEventHandler(e);
                 // This assignment marks the document unsaved, so IsSaved is set only after the

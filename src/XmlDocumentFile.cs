@@ -300,7 +300,8 @@ namespace SelraRio
             FileStream fileStream = null;
             try
             {
-               m_Saving = true;
+               // A write to a new path comes before the watcher is aimed at it, so it is never seen.
+               m_Saving = file == Path;
                fileStream = new FileStream(file, FileMode.Create);
                StreamWriter sw = new StreamWriter(fileStream);
                sw.Write(e.TextToSave);

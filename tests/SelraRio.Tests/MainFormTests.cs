@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using FarsiLibrary.Win;
 using Xunit;
@@ -104,6 +105,22 @@ namespace SelraRio.Tests
                 typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] {
                     new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy) });
                 Assert.Equal(files, ProjectInfo.Open(path).Documents.Select(d => d.Path).ToArray());
+                return null;
+            });
+        }
+
+        [Fact]
+        public void FirstOutsideChangeAfterASaveAsIsReported()
+        {
+            Run<object>(form =>
+            {
+                DocumentFile doc = form.NewDocument(FileType.WebConfig);
+                string path = ModelTests.WriteTemp("web.config", "");
+                Assert.True(form.SaveDocument(form.CurrentTab, path));
+                File.WriteAllText(path, SITE);
+                for (int i = 0; i < 50 && !doc.FileSystemReportsChange; i++)
+                    Thread.Sleep(100);
+                Assert.True(doc.FileSystemReportsChange);
                 return null;
             });
         }
