@@ -8,7 +8,8 @@ namespace WeifenLuo.WinFormsUI.Docking
 {
 	/// <summary>
 	/// A plain theme: the factories of DockPanelSuite's built-in theme, except for the auto-hide
-	/// strip, whose default covers the whole panel under Mono and hides the docked windows.
+	/// strip, whose default covers the whole panel under Mono and hides the docked windows, and
+	/// the pane caption, whose default is 0 px high and leaves a pane without title or close button.
 	/// </summary>
 	public class PlainTheme : ThemeBase
 	{
@@ -24,7 +25,6 @@ namespace WeifenLuo.WinFormsUI.Docking
 				Extender.WindowSplitterControlFactory = from.WindowSplitterControlFactory;
 				Extender.FloatWindowFactory = from.FloatWindowFactory;
 				Extender.DockWindowFactory = from.DockWindowFactory;
-				Extender.DockPaneCaptionFactory = from.DockPaneCaptionFactory;
 				Extender.DockPaneStripFactory = from.DockPaneStripFactory;
 				Extender.AutoHideWindowFactory = from.AutoHideWindowFactory;
 				Extender.PaneIndicatorFactory = from.PaneIndicatorFactory;
@@ -33,11 +33,12 @@ namespace WeifenLuo.WinFormsUI.Docking
 				Extender.DockIndicatorFactory = from.DockIndicatorFactory;
 			}
 			Extender.AutoHideStripFactory = new EmptyAutoHideStripFactory();
+			Extender.DockPaneCaptionFactory = new PlainDockPaneCaptionFactory();
 		}
 
 		#endregion Constructors
 
-		#region Nested Classes ( 2 )
+		#region Nested Classes ( 4 )
 
 		private class EmptyAutoHideStripFactory : DockPanelExtender.IAutoHideStripFactory
 		{
@@ -74,6 +75,51 @@ namespace WeifenLuo.WinFormsUI.Docking
 			protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
 			{
 				base.SetBoundsCore(x, y, 0, 0, specified);
+			}
+		}
+
+		private class PlainDockPaneCaptionFactory : DockPanelExtender.IDockPaneCaptionFactory
+		{
+			public DockPaneCaptionBase CreateDockPaneCaption(DockPane pane)
+			{
+				return new PlainDockPaneCaption(pane);
+			}
+		}
+
+		/// <summary>
+		/// A caption with the active content's TabText and a close button, which closes the content
+		/// as DockContent.Close does (a content with HideOnClose is hidden). A Label serves as the
+		/// button, since Mono draws no text on a Button this low.
+		/// </summary>
+		private class PlainDockPaneCaption : DockPaneCaptionBase
+		{
+			public PlainDockPaneCaption(DockPane pane) : base(pane)
+			{
+				BackColor = SystemColors.ControlDark;
+				ForeColor = SystemColors.ControlLightLight;
+				Label close = new Label();
+				close.Text = "x";
+				close.TextAlign = ContentAlignment.MiddleCenter;
+				close.Dock = DockStyle.Right;
+				close.Width = MeasureHeight();
+				close.Click += delegate { DockPane.CloseActiveContent(); };
+				Controls.Add(close);
+			}
+
+			protected override int MeasureHeight()
+			{
+				return Font.Height + 6;
+			}
+
+			protected override void OnRefreshChanges()
+			{
+				Invalidate();
+			}
+
+			protected override void OnPaint(PaintEventArgs e)
+			{
+				TextRenderer.DrawText(e.Graphics, DockPane.CaptionText, Font, new Rectangle(4, 0, Width - Height - 4, Height),
+					ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
 			}
 		}
 
