@@ -22,16 +22,19 @@ namespace SelraRio {
 		}
 		/// <summary>
 		/// InsertNode places one node at the end of its parent, so a deleted subtree is taken
-		/// apart and inserted again node by node.
+		/// apart and inserted again node by node, and the node is moved back to the position it
+		/// kept when it was removed. Its children are taken out of its element only once it is in
+		/// the document again, where the removal handlers can format what is left.
 		/// </summary>
 		private void Insert(GraphicNode gn) {
+			int position = gn.Position;
 			GraphicNode[] children = gn.ChildGraphicNodes.ToArray();
-			foreach(GraphicNode child in children) {
-				gn.ChildGraphicNodes.Remove(child);
-				gn.OutputElement.RemoveChild(child.OutputElement);
-			}
+			gn.ChildGraphicNodes.Clear();
 			this.m_Document.InsertNode(gn);
+			if(gn.Position != position)
+				this.m_Document.MoveNode(gn, position);
 			foreach(GraphicNode child in children) {
+				gn.OutputElement.RemoveChild(child.OutputElement);
 				Insert(child);
 			}
 		}

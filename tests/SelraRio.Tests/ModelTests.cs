@@ -101,21 +101,31 @@ namespace SelraRio.Tests
         }
 
         [Fact]
-        public void RemoveNodeTakesTheSubtreeAndUndoPutsItBack()
+        public void RemoveNodeTakesTheSubtreeAndUndoPutsItBackInPlace()
         {
-            ConfigDocumentFile doc = LoadConfig(NewEngine("2.0"), SECTIONS);
+            ConfigDocumentFile doc = LoadConfig(NewEngine("2.0"), SECTIONS.Replace("</customErrors>", "<error statusCode=\"500\" redirect=\"b.htm\"/></customErrors>"));
+            doc.Formatter = new XmlFormatter();
             GraphicNode customErrors = Node(doc, "customErrors");
+            UndoRedoStack stack = new UndoRedoStack();
 
             doc.RemoveNode(customErrors);
+            stack.NewUndoAction(new NodeDeletedStackFrame(new[] { customErrors }, doc));
             Assert.Equal(new[] { "configuration", "system.web", "pages", "trace" }, doc.GraphicNodes.Select(n => n.ElementName).ToArray());
             AssertConsistent(doc);
             Assert.DoesNotContain("customErrors", doc.Text);
 
-            new NodeDeletedStackFrame(new[] { customErrors }, doc).Execute();
-            Assert.Equal(new[] { "configuration", "system.web", "pages", "trace", "customErrors", "error" }, doc.GraphicNodes.Select(n => n.ElementName).ToArray());
+            stack.Undo().Execute();
+            string restored = doc.Text;
+            Assert.Equal(new[] { "configuration", "system.web", "pages", "customErrors", "error", "error", "trace" }, doc.GraphicNodes.Select(n => n.ElementName).ToArray());
             AssertConsistent(doc);
-            Assert.Contains("<error statusCode=\"404\" redirect=\"a.htm\" />", doc.Text);
+            Assert.Matches("<pages />\\s*<customErrors>\\s*<error statusCode=\"404\" redirect=\"a.htm\" />\\s*<error statusCode=\"500\" redirect=\"b.htm\" />\\s*</customErrors>\\s*<trace />", restored);
             Assert.Same(customErrors, Node(doc, "error").ParentGraphicNode);
+
+            stack.Redo().Execute();
+            Assert.DoesNotContain("customErrors", doc.Text);
+            stack.Undo().Execute();
+            Assert.Equal(restored, doc.Text);
+            AssertConsistent(doc);
         }
 
         [Theory]
