@@ -14,6 +14,12 @@ namespace SelraRio
         private AttributeType m_Type;
         private const int RADIUS = 10;
 
+        /// <summary>
+        /// Raised when a value set in the view changes the attribute changer's text, with the old
+        /// and the new text, as the changer's own edits are reported.
+        /// </summary>
+        public event AttributeChangedEventHandler AttributeChanged;
+
         public AttributeType Type
         {
             get
@@ -95,8 +101,19 @@ namespace SelraRio
             {
                 TimeSpan ts = new TimeSpan((int)nudDays.Value, (int)nudHours.Value,
                     (int)nudMinutes.Value, (int)nudSeconds.Value, (int)nudMilliseconds.Value);
-                this.m_AttributeChanger.AttributeText = ts.ToString();
+                SetAttributeText(ts.ToString());
             }
+        }
+
+        /// <summary>
+        /// Sets the attribute changer's text and raises AttributeChanged when the text differs.
+        /// </summary>
+        private void SetAttributeText(string value)
+        {
+            string oldValue = this.m_AttributeChanger.AttributeText;
+            this.m_AttributeChanger.AttributeText = value;
+            if (oldValue != value && AttributeChanged != null)
+                AttributeChanged(this, new AttributeChangedEventArgs(m_AttributeChanger, oldValue, value));
         }
 
         /// <summary>
@@ -108,11 +125,11 @@ namespace SelraRio
             {
                 if (this.rbuttMD5.Checked)
                 {
-                    this.m_AttributeChanger.AttributeText = CalculateMD5Hash(tboxHash.Text);
+                    SetAttributeText(CalculateMD5Hash(tboxHash.Text));
                 }
                 else
                 {
-                    this.m_AttributeChanger.AttributeText = CalculateSHA1Hash(tboxHash.Text);
+                    SetAttributeText(CalculateSHA1Hash(tboxHash.Text));
                 }
             }
         }

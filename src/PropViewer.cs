@@ -207,6 +207,7 @@ namespace SelraRio
                     // details
                     DetailsView detView = new DetailsView(attrChngr);
                     attrChngr.DetailsView = detView;
+                    detView.AttributeChanged += new AttributeChangedEventHandler(detView_AttributeChanged);
 
                     detView.Width = this.Width;
                     detView.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
@@ -294,6 +295,11 @@ namespace SelraRio
             OnControlGotFocus(e);
         }
         
+        private void detView_AttributeChanged(object sender, AttributeChangedEventArgs e)
+        {
+            OnAttributeChanged(e);
+        }
+
         private void attrChngr_InsertedStateChanged(object sender, EventArgs e)
         {
             // Insert toggles carry empty old and new values; consumers tell them apart by

@@ -14,7 +14,7 @@ namespace SelraRio.Tests
     /// </summary>
     public class JoinTests
     {
-        const string SITE = "<?xml version=\"1.0\"?>\r\n<configuration>\r\n  <system.web>\r\n    <pages theme=\"Blue\" />\r\n    <trace />\r\n  </system.web>\r\n  <appSettings />\r\n</configuration>";
+        const string SITE = "<?xml version=\"1.0\"?>\r\n<configuration>\r\n  <system.web>\r\n    <pages theme=\"Blue\" />\r\n    <trace />\r\n    <caching><cache privateBytesPollTime=\"00:02:00\" /></caching>\r\n  </system.web>\r\n  <appSettings />\r\n</configuration>";
 
         static object Call(object target, string method, params object[] args)
         {
@@ -78,6 +78,23 @@ namespace SelraRio.Tests
 
                 tab.NodesViewer.DeselectNode();
                 Assert.DoesNotContain(All(pane).OfType<Label>(), l => l.Text == "enableViewState");
+            });
+        }
+
+        [Fact]
+        public void DetailsViewValueReachesTheEditorAsOneUndoStep()
+        {
+            WithSite((form, tab) =>
+            {
+                tab.NodesViewer.SelectNode(Node(tab, "cache"));
+                PropViewer pane = form.PropertiesExplorer.PropViewer;
+                AttributeChanger poll = All(pane).OfType<AttributeChanger>().First(c => c.Attribute.Name == "privateBytesPollTime");
+                Call(poll, "arrowDownPictBox_Click", poll, EventArgs.Empty);
+                Field<NumericUpDown>(pane.Controls.OfType<DetailsView>().Single(), "nudMinutes").Value = 5;
+                Assert.Contains("<cache privateBytesPollTime=\"00:05:00\" />", tab.CodeEditor.Document.Text);
+
+                tab.Undo();
+                Assert.Contains("<cache privateBytesPollTime=\"00:02:00\" />", tab.CodeEditor.Document.Text);
             });
         }
 
