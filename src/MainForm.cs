@@ -161,6 +161,9 @@ namespace SelraRio
 		/// </summary>
 		internal bool SaveDocument(DocumentTabStripItem tab, string path)
 		{
+			// A properties field commits its value when it loses the focus; taking the focus here
+			// lets the field being edited reach the editor text before it is saved.
+			Focus();
 			if (string.IsNullOrEmpty(path))
 				path = tab.Document.Path;
 			if (string.IsNullOrEmpty(path))

@@ -99,6 +99,20 @@ namespace SelraRio.Tests
         }
 
         [Fact]
+        public void SaveKeepsTheValueOfTheFieldBeingEdited()
+        {
+            WithSite((form, tab) =>
+            {
+                tab.NodesViewer.SelectNode(Node(tab, "pages"));
+                TextBox theme = All(form.PropertiesExplorer.PropViewer).OfType<AttributeChanger>().First(c => c.Attribute.Name == "theme").Controls.OfType<TextBox>().Single();
+                theme.Focus();
+                theme.Text = "Red";
+                Call(form, "save_Click", form, EventArgs.Empty);
+                Assert.Contains("<pages theme=\"Red\" />", System.IO.File.ReadAllText(tab.Document.Path));
+            });
+        }
+
+        [Fact]
         public void DoubleClickInTheReferenceTreeAddsTheElement()
         {
             WithSite((form, tab) =>
