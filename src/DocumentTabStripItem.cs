@@ -860,11 +860,8 @@ namespace SelraRio
         {
             if (m_ISense != null)
             {
-                // The line height is taken as 5/4 of the font height. A 16 px font gives 20 px, so
-                // caret line 3 puts the list at y = 80, just below that line.
-                int lineOffset = this.CodeEditor.Font.Height * 5 / 4;
-                Point currentPoint = new Point(this.CodeEditor.Caret.LogicalPosition.X * 2 * lineOffset,
-                    (this.CodeEditor.Caret.LogicalPosition.Y + 1) * lineOffset);
+                // The list opens just below the caret's line, taken as the font height.
+                Point currentPoint = this.CodeEditor.Caret.ClientPosition + new Size(0, this.CodeEditor.Font.Height);
                 m_ISense.ShowISense(this.FindForm(), this.CodeEditor,
                     this.CodeEditor.PointToScreen(currentPoint), selectFilter);
             }

@@ -583,6 +583,19 @@ namespace Fireball.Windows.Forms
 		}
 
 		/// <summary>
+		/// Gets where the caret is shown: the top left of its character, in the editor's client
+		/// coordinates, the scrolled text and the gutter counted.
+		/// </summary>
+		public Point ClientPosition
+		{
+			get
+			{
+				RichTextBox box = m_Editor.m_TextBox;
+				return box.GetPositionFromCharIndex(box.SelectionStart) + (Size)box.Location;
+			}
+		}
+
+		/// <summary>
 		/// Moves the caret one character right; with select, the selection grows by it.
 		/// </summary>
 		public void MoveRight(bool select)

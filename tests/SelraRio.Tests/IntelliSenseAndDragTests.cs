@@ -97,18 +97,23 @@ namespace SelraRio.Tests
         }
 
         [Fact]
-        public void TheListFollowsTheCaretsColumn()
+        public void TheListFollowsTheCaretWithinTheEditor()
         {
             using (Form form = new Form())
             {
                 DocumentTabStripItem tab = Tab(form);
-                int[] x = new[] { "|", "    |" }.Select(line =>
+                string comments = string.Concat(Enumerable.Repeat("<!-- -->\r\n", 60));
+                Point[] at = new[] { "|", new string(' ', 30) + "|", comments + "|" }.Select(line =>
                 {
                     Type(tab.CodeEditor, "<configuration>\r\n" + line + "\r\n</configuration>");
                     CtrlSpace(tab);
-                    return form.OwnedForms.Last().Left;
+                    return form.OwnedForms.Last().Location;
                 }).ToArray();
-                Assert.True(x[1] > x[0]);
+                // The list moves with the caret's column, and opens within the editor at a far
+                // column and in an editor scrolled down.
+                Assert.True(at[1].X > at[0].X);
+                Rectangle editor = tab.CodeEditor.RectangleToScreen(tab.CodeEditor.ClientRectangle);
+                Assert.All(at, p => Assert.True(p.X <= editor.Right && p.Y <= editor.Bottom));
             }
         }
 
