@@ -663,6 +663,14 @@ namespace SelraRio
 
         private void reformatContextMenu_Click(object sender, EventArgs e)
         {
+            Reformat();
+        }
+
+        /// <summary>
+        /// Formats the editor text: Reformat of the editor's menu and of the Edit menu.
+        /// </summary>
+        public void Reformat()
+        {
             try
             {
                 // Parses the editor text first. On failure the text is left untouched and only the

@@ -556,8 +556,7 @@ namespace SelraRio
 
 		private void reformat_Click(object sender, EventArgs e)
 		{
-			((XmlDocumentFile)CurrentTab.Document).FormatDocument();
-			CurrentTab.UpdateCodeEditor();
+			CurrentTab.Reformat();
 		}
 
 		private void synchronize_Click(object sender, EventArgs e)

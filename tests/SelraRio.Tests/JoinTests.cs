@@ -148,6 +148,17 @@ namespace SelraRio.Tests
             });
         }
 
+        [Fact]
+        public void EditMenuReformatKeepsTypedText()
+        {
+            WithSite((form, tab) =>
+            {
+                tab.CodeEditor.Document.Text = SITE.Replace("<trace />", "<trace /><trust />");
+                Call(form, "reformat_Click", form, EventArgs.Empty);
+                Assert.Matches("<trace />\\s+<trust />", tab.CodeEditor.Document.Text);
+            });
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
