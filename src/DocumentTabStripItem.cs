@@ -407,10 +407,14 @@ namespace SelraRio
                         rButtnSplitView.Checked = true;
                         break;
                     case DocumentTabStripView.CodeEditorView:
+                        // The other panel is expanded here too: Mono's SplitContainer leaves it
+                        // collapsed when the view before collapsed it.
+                        splitContainer1.Panel2Collapsed = false;
                         splitContainer1.Panel1Collapsed = true;
                         rBtnCode.Checked = true;
                         break;
                     case DocumentTabStripView.DesignView:
+                        splitContainer1.Panel1Collapsed = false;
                         splitContainer1.Panel2Collapsed = true;
                         rBtnDesign.Checked = true;
                         break;
