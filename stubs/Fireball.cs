@@ -1095,6 +1095,8 @@ namespace Fireball.Windows.Forms
 			}
 			m_TextBox.Select(selStart, selEnd - selStart);
 			m_Updating = false;
+			// Mono's text box does not repaint every line a change of several lines moves.
+			m_TextBox.Invalidate();
 			UpdateGutter();
 			if (edit != null)
 			{
