@@ -993,7 +993,7 @@ namespace SelraRio
             this.cBoxVisualFontSize.Name = "cBoxVisualFontSize";
             this.cBoxVisualFontSize.Size = new System.Drawing.Size(55, 21);
             this.cBoxVisualFontSize.TabIndex = 12;
-            this.cBoxVisualFontSize.Leave += new System.EventHandler(this.VisualFontChanged);
+            this.cBoxVisualFontSize.Leave += new System.EventHandler(this.cBoxVisualFontSize_Leave);
             // 
             // chBoxVisualFontBold
             // 
