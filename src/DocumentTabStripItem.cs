@@ -407,10 +407,14 @@ namespace SelraRio
                         rButtnSplitView.Checked = true;
                         break;
                     case DocumentTabStripView.CodeEditorView:
+                        // The other panel is expanded here too: Mono's SplitContainer leaves it
+                        // collapsed when the view before collapsed it.
+                        splitContainer1.Panel2Collapsed = false;
                         splitContainer1.Panel1Collapsed = true;
                         rBtnCode.Checked = true;
                         break;
                     case DocumentTabStripView.DesignView:
+                        splitContainer1.Panel1Collapsed = false;
                         splitContainer1.Panel2Collapsed = true;
                         rBtnDesign.Checked = true;
                         break;
@@ -663,6 +667,14 @@ namespace SelraRio
 
         private void reformatContextMenu_Click(object sender, EventArgs e)
         {
+            Reformat();
+        }
+
+        /// <summary>
+        /// Formats the editor text: Reformat of the editor's menu and of the Edit menu.
+        /// </summary>
+        public void Reformat()
+        {
             try
             {
                 // Parses the editor text first. On failure the text is left untouched and only the
@@ -860,11 +872,8 @@ namespace SelraRio
         {
             if (m_ISense != null)
             {
-                // The line height is taken as 5/4 of the font height. A 16 px font gives 20 px, so
-                // caret line 3 puts the list at y = 80, just below that line.
-                int lineOffset = this.CodeEditor.Font.Height * 5 / 4;
-                Point currentPoint = new Point(this.CodeEditor.Caret.LogicalPosition.X * 2 * lineOffset,
-                    (this.CodeEditor.Caret.LogicalPosition.Y + 1) * lineOffset);
+                // The list opens just below the caret's line, taken as the font height.
+                Point currentPoint = this.CodeEditor.Caret.ClientPosition + new Size(0, this.CodeEditor.Font.Height);
                 m_ISense.ShowISense(this.FindForm(), this.CodeEditor,
                     this.CodeEditor.PointToScreen(currentPoint), selectFilter);
             }
