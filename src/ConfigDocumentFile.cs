@@ -45,11 +45,15 @@ namespace SelraRio
 			
 			this.m_OutputDocument.LoadXml(ORIGINAL_TEXT);
 
-			// Each call builds a new XmlDocument, so both node handlers must be attached again
+			// Each call builds a new XmlDocument, so the node handlers must be attached again
 			// here.
 			this.m_OutputDocument.NodeRemoved += new XmlNodeChangedEventHandler(this.outputDocument_NodeRemoved);
 			
 			this.m_OutputDocument.NodeRemoving += new XmlNodeChangedEventHandler(this.outputDocument_NodeRemoving);
+			
+			this.m_OutputDocument.NodeChanged += new XmlNodeChangedEventHandler(this.m_OutputDocument_NodeChanged);
+			
+			this.m_OutputDocument.NodeInserted += new XmlNodeChangedEventHandler(this.m_OutputDocument_NodeChanged);
 			
 			// Reset status vars
 			

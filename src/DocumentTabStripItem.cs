@@ -96,6 +96,7 @@ namespace SelraRio
                 m_XmlDocument = (XmlDocumentFile)document;
                 m_XmlDocument.NodeAdded += new XmlDocumentFile.DocumentChangedEventHandler(m_XmlDocument_NodeAdded);
                 m_XmlDocument.NodeRemoved += new XmlDocumentFile.DocumentChangedEventHandler(m_XmlDocument_NodeRemoved);
+                m_XmlDocument.NodeChanged += new XmlDocumentFile.NodeChangedEventHandler(m_XmlDocument_NodeChanged);
                 AddMessageFilter();
             }
             else
@@ -471,8 +472,11 @@ namespace SelraRio
             try
             {
                 // Setting Text reparses the editor content into the node tree. A parse error
-                // throws here and leaves the undo history as it was.
+                // throws here and leaves the undo history as it was. Reparsing is no edit, so the
+                // saved state is kept.
+                bool saved = m_Document.IsSaved;
                 m_XmlDocument.Text = codeEditorControl.Document.Text;
+                m_Document.IsSaved = saved;
                 // History is cleared only after a successful parse, since the document has been
                 // rebuilt from text.
                 ClearUndoRedo();
@@ -529,6 +533,15 @@ namespace SelraRio
                 AddNewUndo(UndoRedoCaused.CausedByNodesViewer);
                 OnUndoRedoChanged(EventArgs.Empty);
             }
+        }
+
+        /// <summary>
+        /// An attribute set, ticked or cleared in the properties, or by its undo or redo, reaches
+        /// the editor as the document's own text, which leaves IsSaved alone; it is marked here.
+        /// </summary>
+        private void m_XmlDocument_NodeChanged(object sender, System.Xml.XmlNodeChangedEventArgs e)
+        {
+            m_Document.IsSaved = false;
         }
 
         #endregion

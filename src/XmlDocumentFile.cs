@@ -143,6 +143,7 @@ namespace SelraRio
             m_OutputDocument.NodeRemoved += new XmlNodeChangedEventHandler(outputDocument_NodeRemoved);
             m_OutputDocument.NodeRemoving += new XmlNodeChangedEventHandler(outputDocument_NodeRemoving);
             m_OutputDocument.NodeChanged += new XmlNodeChangedEventHandler(m_OutputDocument_NodeChanged);
+            m_OutputDocument.NodeInserted += new XmlNodeChangedEventHandler(m_OutputDocument_NodeChanged);
             OnDocumentChanged(EventArgs.Empty);
          }
       }
@@ -267,6 +268,7 @@ namespace SelraRio
          m_OutputDocument.NodeRemoved += new XmlNodeChangedEventHandler(outputDocument_NodeRemoved);
          m_OutputDocument.NodeRemoving += new XmlNodeChangedEventHandler(outputDocument_NodeRemoving);
          m_OutputDocument.NodeChanged += new XmlNodeChangedEventHandler(m_OutputDocument_NodeChanged);
+         m_OutputDocument.NodeInserted += new XmlNodeChangedEventHandler(m_OutputDocument_NodeChanged);
          // A fresh document counts as unmodified.
          IsSaved = true;
       }
@@ -283,6 +285,7 @@ namespace SelraRio
          m_OutputDocument.NodeRemoved += new XmlNodeChangedEventHandler(outputDocument_NodeRemoved);
          m_OutputDocument.NodeRemoving += new XmlNodeChangedEventHandler(outputDocument_NodeRemoving);
          m_OutputDocument.NodeChanged += new XmlNodeChangedEventHandler(m_OutputDocument_NodeChanged);
+         m_OutputDocument.NodeInserted += new XmlNodeChangedEventHandler(m_OutputDocument_NodeChanged);
          Path = file;
          OnDocumentChanged(EventArgs.Empty);
          OnDocumentLoaded(EventArgs.Empty);
@@ -338,6 +341,8 @@ namespace SelraRio
 
       protected void outputDocument_NodeRemoved(object sender, XmlNodeChangedEventArgs e)
       {
+         // An attribute taken out (a tick cleared in the properties) is a change of its element.
+         if (e.Node is XmlAttribute) OnNodeChanged(e);
          // Only element removals count. When IsEmpty below removes the remaining text nodes, their
          // removal events skip this block, so it does not run again.
          if (m_ParentOfRemovedNode != null && e.Node is XmlElement)
@@ -360,10 +365,11 @@ namespace SelraRio
          }
       }
 
-      private void m_OutputDocument_NodeChanged(object sender, XmlNodeChangedEventArgs e)
+      protected void m_OutputDocument_NodeChanged(object sender, XmlNodeChangedEventArgs e)
       {
-         // Only value edits are forwarded. Inserts and removals have their own events.
-         if (e.Action == XmlNodeChangedAction.Change)
+         // Value edits are forwarded, and so are attributes put in (a tick in the properties).
+         // Element inserts and removals have their own events.
+         if (e.Action == XmlNodeChangedAction.Change || e.Node is XmlAttribute)
          {
             OnNodeChanged(e);
          }

@@ -82,6 +82,18 @@ namespace SelraRio.Tests
         }
 
         [Fact]
+        public void AttributeChangeMarksTheDocumentUnsaved()
+        {
+            WithSite((form, tab) =>
+            {
+                tab.NodesViewer.SelectNode(Node(tab, "pages"));
+                Assert.True(tab.Document.IsSaved);
+                All(form.PropertiesExplorer.PropViewer).OfType<AttributeChanger>().First(c => c.Attribute.Name == "theme").Controls.OfType<TextBox>().Single().Text = "Red";
+                Assert.False(tab.Document.IsSaved);
+            });
+        }
+
+        [Fact]
         public void DetailsViewValueReachesTheEditorAsOneUndoStep()
         {
             WithSite((form, tab) =>
