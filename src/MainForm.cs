@@ -438,6 +438,9 @@ namespace SelraRio
 
 		private void saveAll_Click(object sender, EventArgs e)
 		{
+			// Taking the focus first commits the field being edited, as SaveDocument does, so its
+			// document is in the list.
+			Focus();
 			foreach (DocumentTabStripItem tab in m_DocumentsExplorer.UnsavedDocuments)
 				SaveDocument(tab, null);
 		}
