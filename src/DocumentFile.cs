@@ -35,7 +35,9 @@ namespace SelraRio
 
         /// <summary>
         /// DocumentPathChanged is raised only on a real change, but the watcher is re-aimed and
-        /// enabled on every assignment.
+        /// enabled on every assignment. Mono's watcher keeps the file it was started with, so a
+        /// real change stops it first; a save to the same file does not, lest the restart drop
+        /// the event of the save's own write.
         /// </summary>
         public string Path
         {
@@ -45,6 +47,7 @@ namespace SelraRio
                 if (m_FilePath != value)
                 {
                     m_FilePath = value;
+                    fsw.EnableRaisingEvents = false;
                     OnDocumentPathChanged(EventArgs.Empty);
                 }
                 fsw.Path = System.IO.Path.GetDirectoryName(value);

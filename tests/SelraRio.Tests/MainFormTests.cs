@@ -126,6 +126,25 @@ namespace SelraRio.Tests
         }
 
         [Fact]
+        public void AfterASaveAsOfAnOpenedFileTheNewFileIsWatched()
+        {
+            Run<object>(form =>
+            {
+                DocumentFile doc = form.OpenFile(ModelTests.WriteTemp("web.config", SITE), null, "");
+                string old = doc.Path;
+                Assert.True(form.SaveDocument(form.CurrentTab, Path.Combine(Path.GetDirectoryName(old), "copy.config")));
+                File.WriteAllText(old, SITE);
+                Thread.Sleep(1000);
+                Assert.False(doc.FileSystemReportsChange);
+                File.WriteAllText(doc.Path, SITE);
+                for (int i = 0; i < 50 && !doc.FileSystemReportsChange; i++)
+                    Thread.Sleep(100);
+                Assert.True(doc.FileSystemReportsChange);
+                return null;
+            });
+        }
+
+        [Fact]
         public void CancelKeepsAnUnsavedTab()
         {
             Run<object>(form =>
