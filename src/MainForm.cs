@@ -398,7 +398,14 @@ namespace SelraRio
 			if (e.ProjectFileClicked)
 				OpenProject(e.FileName);
 			else
-				OpenFile(e.FileName, null, string.Empty);
+			{
+				// The entry's alias is kept, for the tab and for the entry that replaces it.
+				string alias = string.Empty;
+				foreach (RecentFileInfo recent in Settings.Default.RecentFiles)
+					if (recent.Path == e.FileName)
+						alias = recent.AliasOrProjectName;
+				OpenFile(e.FileName, null, alias);
+			}
 		}
 
 		private void newWebConfig_Click(object sender, EventArgs e)
