@@ -398,7 +398,14 @@ namespace SelraRio
 			if (e.ProjectFileClicked)
 				OpenProject(e.FileName);
 			else
-				OpenFile(e.FileName, null, string.Empty);
+			{
+				// The entry's alias is kept, for the tab and for the entry that replaces it.
+				string alias = string.Empty;
+				foreach (RecentFileInfo recent in Settings.Default.RecentFiles)
+					if (recent.Path == e.FileName)
+						alias = recent.AliasOrProjectName;
+				OpenFile(e.FileName, null, alias);
+			}
 		}
 
 		private void newWebConfig_Click(object sender, EventArgs e)
@@ -438,6 +445,9 @@ namespace SelraRio
 
 		private void saveAll_Click(object sender, EventArgs e)
 		{
+			// Taking the focus first commits the field being edited, as SaveDocument does, so its
+			// document is in the list.
+			Focus();
 			foreach (DocumentTabStripItem tab in m_DocumentsExplorer.UnsavedDocuments)
 				SaveDocument(tab, null);
 		}
