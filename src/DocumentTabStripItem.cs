@@ -883,8 +883,8 @@ namespace SelraRio
         {
             // Accepting a suggestion opens the list again straight away, so completion can
             // continue. The IntelliSense is shared by all tabs: only the shown tab, whose editor
-            // showed the list, acts.
-            if (this.Visible)
+            // showed the list, acts. A closed tab, out of the strip, still reports Visible.
+            if (this.Visible && this.Parent != null)
                 ShowISense();
         }
 

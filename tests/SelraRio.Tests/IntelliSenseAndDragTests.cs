@@ -142,6 +142,30 @@ namespace SelraRio.Tests
             }
         }
 
+        [Fact]
+        public void AcceptingAfterTheShownTabWasClosedActsInTheTabLeft()
+        {
+            Engine engine = ModelTests.NewEngine("2.0");
+            using (DocumentsExplorer explorer = new DocumentsExplorer())
+            {
+                explorer.Engine = engine;
+                explorer.IntelliSense = new IntelliSense.IntelliSense(engine);
+                explorer.Show();
+                explorer.ShowDocument(ModelTests.LoadConfig(engine, "<configuration><system.web></system.web></configuration>"));
+                explorer.ShowDocument(ModelTests.LoadConfig(engine, "<configuration></configuration>"));
+                // The tab closed is the shown one, which leaves the strip still visible.
+                explorer.CloseSelectedTab();
+                DocumentTabStripItem tab = (DocumentTabStripItem)explorer.TabStripItems[0];
+                Type(tab.CodeEditor, "<configuration>\r\n<system.web>\r\ntra|\r\n</system.web>\r\n</configuration>");
+                int shown = 0;
+                explorer.IntelliSense.IntelliSenseShown += delegate { shown++; };
+                CtrlSpace(tab);
+                Call(explorer.OwnedForms.Last(), "OnIntelliAccept", EventArgs.Empty);
+                Assert.Equal(2, shown);
+                Assert.Contains("\r\n<trace", tab.CodeEditor.Document.Text);
+            }
+        }
+
         /// <summary>
         /// A tab from DocumentsExplorer.ShowDocument whose diagram, appSettings with adds
         /// k0..k11, is taller than the tab.
