@@ -1110,8 +1110,8 @@ namespace Fireball.Windows.Forms
 
 		/// <summary>
 		/// Takes the colours and fonts of m_Language's styles and, unless they are the ones the
-		/// text box already shows, gives the whole text the "Text" style. m_Fonts is null when
-		/// the text box shows none.
+		/// text box already shows, puts the text in the text box afresh with the "Text" style.
+		/// m_Fonts is null when the text box shows none.
 		/// </summary>
 		private void ApplyLanguage()
 		{
@@ -1150,6 +1150,10 @@ namespace Fireball.Windows.Forms
 			m_BackColors = backColors;
 			m_Fonts = fonts;
 			m_TextBox.BackColor = background;
+			// Mono's text box, restyling styled text across a line break, leaves an empty run after
+			// the break, and a click past that line's end lands there: the text is put in afresh.
+			m_TextBox.Clear();
+			m_TextBox.Text = ToView(m_Document.Text);
 			m_Applied = new List<byte>(Unknown(m_TextBox.TextLength));
 			ApplyStyle(0, m_TextBox.TextLength, (byte)m_Language.IndexOf("Text"));
 		}
