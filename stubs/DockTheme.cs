@@ -102,7 +102,15 @@ namespace WeifenLuo.WinFormsUI.Docking
 				close.TextAlign = ContentAlignment.MiddleCenter;
 				close.Dock = DockStyle.Right;
 				close.Width = MeasureHeight();
-				close.Click += delegate { DockPane.CloseActiveContent(); };
+				close.Click += delegate
+				{
+					// Mono leaves the focus in a control it hides, which then gets no Leave before
+					// it is shown again (a search box comes back without its placeholder, 0 px
+					// wide): the focus goes to the dock panel first.
+					if (DockPane.ContainsFocus)
+						DockPane.DockPanel.Focus();
+					DockPane.CloseActiveContent();
+				};
 				Controls.Add(close);
 			}
 
