@@ -12,7 +12,7 @@ namespace SelraRio
 	/// </summary>
 	public class PopupWindowHelper : NativeWindow, IMessageFilter
 	{
-		#region Fields ( 7 )
+		#region Fields ( 8 )
 
 		private const int WM_ACTIVATE = 0x0006;
 		private const int WM_WINDOWPOSCHANGED = 0x0047;
@@ -22,6 +22,7 @@ namespace SelraRio
 
 		private Form m_Popup;
 		private Point m_OwnerLocation;
+		private Control m_Focused;
 
 		#endregion Fields
 
@@ -39,7 +40,7 @@ namespace SelraRio
 
 		#endregion Delegates and Events
 
-		#region Methods ( 6 )
+		#region Methods ( 7 )
 
 		/// <summary>
 		/// Shows popup at screenLocation, owned by owner, unless a PopupCancel handler cancels it.
@@ -57,6 +58,10 @@ namespace SelraRio
 
 			m_Popup = popup;
 			m_OwnerLocation = owner.Location;
+			// The control that has the focus, within the owner's nested containers.
+			m_Focused = owner;
+			while (m_Focused is ContainerControl && ((ContainerControl)m_Focused).ActiveControl != null)
+				m_Focused = ((ContainerControl)m_Focused).ActiveControl;
 			popup.StartPosition = FormStartPosition.Manual;
 			popup.Location = screenLocation;
 			popup.Deactivate += new EventHandler(popup_Deactivate);
@@ -66,15 +71,33 @@ namespace SelraRio
 		}
 
 		/// <summary>
-		/// Closes the popup, if one is shown. PopupClosed is raised as it closes.
+		/// Closes the popup, if one is shown, and gives the activation back to the owner and the
+		/// control that had its focus, as Windows does and Mono does not. PopupClosed is raised as
+		/// it closes.
 		/// </summary>
 		public void ClosePopup()
+		{
+			ClosePopup(true);
+		}
+
+		/// <summary>
+		/// Closes the popup, if one is shown. A click elsewhere or another window taking the
+		/// activation closes it without giving the focus back.
+		/// </summary>
+		private void ClosePopup(bool giveFocusBack)
 		{
 			// Cleared first, as closing deactivates the popup, which calls this again.
 			Form popup = m_Popup;
 			m_Popup = null;
 			if (popup != null)
+			{
 				popup.Close();
+				if (giveFocusBack)
+				{
+					((Form)Control.FromHandle(Handle)).Activate();
+					m_Focused.Focus();
+				}
+			}
 		}
 
 		/// <summary>
@@ -85,7 +108,7 @@ namespace SelraRio
 			if ((m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN || m.Msg == WM_MBUTTONDOWN) &&
 				m_Popup != null && !m_Popup.Bounds.Contains(Control.MousePosition))
 			{
-				ClosePopup();
+				ClosePopup(false);
 			}
 			return false;
 		}
@@ -102,18 +125,18 @@ namespace SelraRio
 				return;
 			if (m.Msg == WM_WINDOWPOSCHANGED && Control.FromHandle(Handle).Location != m_OwnerLocation)
 			{
-				ClosePopup();
+				ClosePopup(false);
 			}
 			else if (m.Msg == WM_ACTIVATE && ((int)(long)m.WParam & 0xFFFF) == 0 &&
 				m.LParam != m_Popup.Handle && Form.ActiveForm != m_Popup)
 			{
-				ClosePopup();
+				ClosePopup(false);
 			}
 		}
 
 		private void popup_Deactivate(object sender, EventArgs e)
 		{
-			ClosePopup();
+			ClosePopup(false);
 		}
 
 		private void popup_FormClosed(object sender, FormClosedEventArgs e)
