@@ -1150,8 +1150,8 @@ namespace Fireball.Windows.Forms
 			m_BackColors = backColors;
 			m_Fonts = fonts;
 			m_TextBox.BackColor = background;
-			// Mono's text box, restyling styled text across a line break, leaves an empty run after
-			// the break, and a click past that line's end lands there: the text is put in afresh.
+			// Mono's text box, given a new font, leaves an empty run after each line break, and a
+			// click past that line's end lands there: the text is put in afresh.
 			m_TextBox.Clear();
 			m_TextBox.Text = ToView(m_Document.Text);
 			m_Applied = new List<byte>(Unknown(m_TextBox.TextLength));
@@ -1203,18 +1203,26 @@ namespace Fireball.Windows.Forms
 				font |= had == UNKNOWN || m_Fonts[had] != m_Fonts[style];
 				m_Applied[i] = style;
 			}
-			m_TextBox.Select(start, length);
-			if (fore)
+			// Mono's text box, restyling styled text across a line break, leaves an empty run after
+			// the break, and a click past that line's end lands there: each line is styled alone.
+			for (int from = start; from < start + length; )
 			{
-				m_TextBox.SelectionColor = m_ForeColors[style];
-			}
-			if (back)
-			{
-				m_TextBox.SelectionBackColor = m_BackColors[style];
-			}
-			if (font)
-			{
-				m_TextBox.SelectionFont = m_Fonts[style];
+				int next = m_TextBox.GetFirstCharIndexFromLine(m_TextBox.GetLineFromCharIndex(from) + 1);
+				int end = next < 0 ? start + length : Math.Min(next - 1, start + length);
+				m_TextBox.Select(from, end - from);
+				if (fore && end > from)
+				{
+					m_TextBox.SelectionColor = m_ForeColors[style];
+				}
+				if (back && end > from)
+				{
+					m_TextBox.SelectionBackColor = m_BackColors[style];
+				}
+				if (font && end > from)
+				{
+					m_TextBox.SelectionFont = m_Fonts[style];
+				}
+				from = end + 1;
 			}
 		}
 
