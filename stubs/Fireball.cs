@@ -1385,6 +1385,14 @@ namespace Fireball.Windows.Forms
 				Paste();
 				e.Handled = true;
 			}
+			else if (e.KeyCode == Keys.Return)
+			{
+				// Mono's text box puts the caret of a click past a line's end in the line break's own
+				// run, and a Return there leaves the empty runs that styling left before the break
+				// after the new break, where a click past that line's end or End then lands: the
+				// caret is put again by its index, so the Return moves those runs to the new line.
+				m_TextBox.Select(m_TextBox.SelectionStart, m_TextBox.SelectionLength);
+			}
 		}
 
 		private void TextBox_KeyPress(object sender, KeyPressEventArgs e)
