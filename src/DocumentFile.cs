@@ -134,8 +134,9 @@ namespace SelraRio
         /// <summary>
         /// One write can raise several events. Only a write time later than the stored one counts,
         /// and the stored time is pushed one second ahead. A write at time t stores t + 1 s, so
-        /// events up to then are dropped. With no SynchronizingObject set, this runs on a
-        /// thread-pool thread.
+        /// events up to then are dropped. Any event ends a save, a dropped one too, since the
+        /// write of a second save within that second is dropped. With no SynchronizingObject set,
+        /// this runs on a thread-pool thread.
         /// </summary>
         private void fsw_Changed(object sender, FileSystemEventArgs e)
         {
@@ -143,18 +144,18 @@ namespace SelraRio
             if (info.LastWriteTime > m_FileLastModified)
             {
                 m_FileLastModified = info.LastWriteTime.AddSeconds(1);
-                // The first counted event after Save is this document's own write. It clears
-                // m_Saving instead of flagging an outside change.
+                // The first counted event after Save is this document's own write. It is not
+                // flagged as an outside change.
                 if (!m_Saving)
                 {
                     m_FileSystemReportsChange = true;
                 }
-                m_Saving = false;
             }
+            m_Saving = false;
         }
 
         /// <summary>
-        /// Reads the whole file with the system's default ANSI code page. The field is set directly
+        /// Reads the whole file as UTF-8, the encoding Save writes. The field is set directly
         /// and DocumentChanged is raised. IsSaved is set last, because raising DocumentChanged
         /// marks the document unsaved.
         /// </summary>
@@ -164,7 +165,7 @@ namespace SelraRio
             try
             {
                 fs = new FileStream(file, FileMode.Open);
-                StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
+                StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8);
                 m_Text = sr.ReadToEnd();
                 sr.Close();
                 Path = file;
@@ -201,7 +202,7 @@ namespace SelraRio
                 this.Text = e.TextToSave;
 
                 // Creates the file or truncates an existing one. The StreamWriter uses its default
-                // UTF-8 encoding, not the encoding Load reads with.
+                // UTF-8 encoding, the encoding Load reads with.
                 fs = new FileStream(file, FileMode.Create);
                 StreamWriter writer = new StreamWriter(fs);
                 writer.Write(m_Text);

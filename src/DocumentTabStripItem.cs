@@ -209,7 +209,7 @@ namespace SelraRio
         {
             // Callers should check CanUndo first. Popping an empty stack throws, and every
             // exception here is swallowed, so a failed undo changes nothing visible and reports
-            // nothing.
+            // nothing; it only ends the undo, so that later edits are recorded again.
             try
             {
                 m_PerformingUndoRedo = true;
@@ -252,6 +252,7 @@ namespace SelraRio
             }
             catch (Exception)
             {
+                m_PerformingUndoRedo = false;
             }
         }
 
@@ -293,6 +294,7 @@ namespace SelraRio
             }
             catch (Exception)
             {
+                m_PerformingUndoRedo = false;
             }
         }
 

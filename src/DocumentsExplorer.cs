@@ -96,11 +96,13 @@ namespace SelraRio
 		{
 			get { return m_Engine; }
 			// The handler is attached only when the engine changes, so reassigning the same engine
-			// adds no duplicate subscription. An engine replaced earlier keeps its subscription.
+			// adds no duplicate subscription. It is taken off the engine replaced.
 			set
 			{
 				if (m_Engine != value)
 				{
+					if (m_Engine != null)
+						m_Engine.VersionChanged -= new EventHandler(m_Engine_VersionChanged);
 					m_Engine = value;
 					m_Engine.VersionChanged += new EventHandler(m_Engine_VersionChanged);
 				}
@@ -406,11 +408,12 @@ namespace SelraRio
 		}
 
 		/// <summary>
-		/// Text is loaded between BeginEdit and EndEdit. IsSaved is reset afterwards because
-		/// filling the editor marks the document as changed.
+		/// Text is loaded between BeginEdit and EndEdit. IsSaved is put back afterwards because
+		/// filling the editor marks the document as changed; a new or changed one stays unsaved.
 		/// </summary>
 		private void CreateTabStripItem(DocumentFile df)
 		{
+			bool saved = df.IsSaved;
 			DocumentTabStripItem dsti = new DocumentTabStripItem(df);
 			dsti.BeginEdit();
 			dsti.IntelliSense = m_ISense;
@@ -422,7 +425,7 @@ namespace SelraRio
 			dsti.CodeEditor.Document.Text = df.Text;
 			dsti.EndEdit();
 			ApplySettings();
-			df.IsSaved = true;
+			df.IsSaved = saved;
 			OnTabStripItemCreated(new TabStripItemCreatedEventArgs(dsti));
 		}
 

@@ -143,6 +143,8 @@ namespace SelraRio.Tests
         {
             WithSite((form, tab) =>
             {
+                // An undo or redo with nothing to do leaves the later moves recorded.
+                tab.Undo();
                 GraphicNode trace = Node(tab, "trace");
                 tab.NodesViewer.SelectNode(trace);
                 tab.NodesViewer.NodeMoveUp();
@@ -152,6 +154,12 @@ namespace SelraRio.Tests
                 tab.Undo();
                 Assert.Equal(3, trace.Position);
                 Assert.True(tab.CodeEditor.Document.Text.IndexOf("<trace") > tab.CodeEditor.Document.Text.IndexOf("<pages"));
+
+                tab.Redo();
+                tab.Redo();
+                tab.NodesViewer.NodeMoveDown();
+                tab.Undo();
+                Assert.Equal(2, trace.Position);
             });
         }
 

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using FarsiLibrary.Win;
+using SelraRio.Properties;
 using Xunit;
 
 namespace SelraRio.Tests
@@ -145,6 +146,24 @@ namespace SelraRio.Tests
         }
 
         [Fact]
+        public void OutsideChangeAfterTwoQuickSavesIsReported()
+        {
+            Run<object>(form =>
+            {
+                DocumentFile doc = form.OpenFile(ModelTests.WriteTemp("notes.txt", "notes"), null, "");
+                Assert.True(form.SaveDocument(form.CurrentTab, null));
+                Thread.Sleep(500);
+                Assert.True(form.SaveDocument(form.CurrentTab, null));
+                Thread.Sleep(1500);
+                File.WriteAllText(doc.Path, "changed");
+                for (int i = 0; i < 50 && !doc.FileSystemReportsChange; i++)
+                    Thread.Sleep(100);
+                Assert.True(doc.FileSystemReportsChange);
+                return null;
+            });
+        }
+
+        [Fact]
         public void CancelKeepsAnUnsavedTab()
         {
             Run<object>(form =>
@@ -155,6 +174,19 @@ namespace SelraRio.Tests
                 Assert.False(tab.Document.IsSaved);
                 Assert.False(form.CloseTab(tab));
                 Assert.Contains(tab, form.DocumentsExplorer.Documents);
+
+                // A new web.config holding the sections of a new site is unsaved too.
+                bool blank = Settings.Default.CreateBlankFile;
+                Settings.Default.CreateBlankFile = false;
+                try
+                {
+                    form.NewDocument(FileType.WebConfig);
+                }
+                finally
+                {
+                    Settings.Default.CreateBlankFile = blank;
+                }
+                Assert.False(form.CloseTab(form.CurrentTab));
                 return null;
             });
         }
