@@ -36,6 +36,10 @@ namespace SelraRio
             set {
                 if (m_Engine != value)
                 {
+                    if (m_Engine != null)
+                    {
+                        m_Engine.VersionChanged -= new EventHandler(m_Engine_VersionChanged);
+                    }
                     m_Engine = value;
                     if (m_Engine != null)
                     {
@@ -289,7 +293,7 @@ namespace SelraRio
             // 
             this.searchElName.Checked = global::SelraRio.Properties.Settings.Default.SearchElName;
             this.searchElName.CheckOnClick = true;
-            this.searchElName.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.searchElName.CheckState = global::SelraRio.Properties.Settings.Default.SearchElName ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
             this.searchElName.Name = "searchElName";
             this.searchElName.Size = new System.Drawing.Size(240, 22);
             this.searchElName.Text = "Search in element\'s name";
@@ -331,7 +335,7 @@ namespace SelraRio
             // 
             this.ignoreCase.Checked = global::SelraRio.Properties.Settings.Default.SearchIgnoreCase;
             this.ignoreCase.CheckOnClick = true;
-            this.ignoreCase.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ignoreCase.CheckState = global::SelraRio.Properties.Settings.Default.SearchIgnoreCase ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
             this.ignoreCase.Name = "ignoreCase";
             this.ignoreCase.Size = new System.Drawing.Size(240, 22);
             this.ignoreCase.Text = "Ignore case";

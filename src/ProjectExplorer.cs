@@ -137,9 +137,9 @@ namespace SelraRio
                 // The alias is shown when set; otherwise the full path is the label.
                 docName = (doc.Alias.Length > 0) ? doc.Alias : doc.Path;
 
-                // File types outside Text, WebConfig and XML fall back to the project icon, which
-                // the context menu then treats as the project node.
-                imageIndex = ICON_PROJECT_LOAD;
+                // File types outside Text, WebConfig and XML take the text file icon, as they open
+                // as plain text.
+                imageIndex = ICON_TEXTFILE_LOAD;
                 switch (doc.FileType)
                 {
                     case FileType.Text:
@@ -195,7 +195,9 @@ namespace SelraRio
 			// (node flags) Inactive File
 			// ==========================
             bool isInactiveFile = projectTreeView.SelectedNode.ImageIndex == ICON_PROJECT_UNLOAD ||
-                projectTreeView.SelectedNode.ImageIndex == ICON_XMLFILE_UNLOAD;
+                projectTreeView.SelectedNode.ImageIndex == ICON_XMLFILE_UNLOAD ||
+                projectTreeView.SelectedNode.ImageIndex == ICON_TEXTFILE_UNLOAD ||
+                projectTreeView.SelectedNode.ImageIndex == ICON_CONFIGFILE_UNLOAD;
 
 
 			// No project loaded

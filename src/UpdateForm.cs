@@ -52,6 +52,12 @@ namespace SelraRio
                 {
                     components.Dispose();
                 }
+                if (m_AppDeployment != null)
+                {
+                    m_AppDeployment.CheckForUpdateCompleted -= new CheckForUpdateCompletedEventHandler(ad_CheckForUpdateCompleted);
+                    m_AppDeployment.UpdateCompleted -= new AsyncCompletedEventHandler(ad_UpdateCompleted);
+                    m_AppDeployment.UpdateProgressChanged -= new DeploymentProgressChangedEventHandler(ad_UpdateProgressChanged);
+                }
             }
             base.Dispose( disposing );
         }
@@ -399,7 +405,9 @@ namespace SelraRio
                     if (el != null)
                     {
                         Version netVersion = new Version(el.InnerText);
-                        if (netVersion > m_CurrentVersion)
+                        // Compared with all four parts of the running version, so a PAD version
+                        // 1.0.0.0 is not newer than the 1.0.0 shown.
+                        if (netVersion > Assembly.GetExecutingAssembly().GetName().Version)
                         {
                             XmlElement monthEl = (doc.SelectSingleNode(MONTH_XPATH) as XmlElement);
                             XmlElement dayEl = (doc.SelectSingleNode(DAY_XPATH) as XmlElement);
@@ -428,6 +436,10 @@ namespace SelraRio
                         {
                             NoUpdateFound();
                         }
+                    }
+                    else
+                    {
+                        ErrorOccured("The version file names no version.");
                     }
                 }
                 catch (Exception ex)

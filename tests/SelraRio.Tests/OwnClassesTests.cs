@@ -56,6 +56,7 @@ namespace SelraRio.Tests
             ProjectInfo project = new ProjectInfo(Path.Combine(dir, "site.aspproj"), "Site");
             project.AddFile(new ProjectFile(config, FileType.WebConfig));
             project.AddFile(new ProjectFile(Path.Combine(dir, "gone.xml"), FileType.XML));
+            project.AddFile(new ProjectFile(Path.Combine(dir, "gone.htm"), (FileType)3));
             using (ProjectExplorer explorer = new ProjectExplorer())
             {
                 explorer.Project = project;
@@ -65,8 +66,9 @@ namespace SelraRio.Tests
                 TreeNode root = tree.Nodes.Cast<TreeNode>().Single();
                 Assert.Equal("Site", root.Text);
                 Assert.Equal(0, root.ImageIndex);
-                // Sorted by path; the missing XML file gets the greyed icon after the XML one.
-                Assert.Equal(new[] { 3, 6 }, root.Nodes.Cast<TreeNode>().Select(n => n.ImageIndex).ToArray());
+                // Sorted by path; a missing file gets the greyed icon after its type's one, and a
+                // file of another type (type="3" in the project file) the text file's.
+                Assert.Equal(new[] { 5, 3, 6 }, root.Nodes.Cast<TreeNode>().Select(n => n.ImageIndex).ToArray());
             }
             new StartTabStripItem().Dispose();
             new DocumentTabStripItem().Dispose();
