@@ -147,8 +147,10 @@ namespace SelraRio.IntelliSense
                     // The caret sits between a pair of identical quotes, as in name="|", so the
                     // choices offered are values of that attribute. The attribute name is read
                     // just before the '=' sign. Example: with caret index 10 in x="" the '=' is at
-                    // index 8, and the name is read ending at index 7.
-                    if ((m_CodeEditor.Document.Text[pos-1] == m_CodeEditor.Document.Text[pos])
+                    // index 8, and the name is read ending at index 7. A caret at the end of the
+                    // text has no character after it, so it is not between quotes.
+                    if (pos < m_CodeEditor.Document.Text.Length
+                        && (m_CodeEditor.Document.Text[pos-1] == m_CodeEditor.Document.Text[pos])
                         && (m_CodeEditor.Document.Text[pos-1] == '\'' || m_CodeEditor.Document.Text[pos-1] == '\"'))
                     {                    
                         if (m_CodeEditor.Document.Text[pos-2] != '=')
@@ -533,7 +535,7 @@ namespace SelraRio.IntelliSense
                 char c = doc[leftPos];
                 // Unlike FindSurroundingText, this left scan does not stop at '<', so any '<'
                 // before the word is deleted along with it.
-                if (c == ' ' || c == '>' || c == '=' || c == '\'' || c == '"' ||
+                if (c == ' ' || c == '\t' || c == '>' || c == '=' || c == '\'' || c == '"' ||
                     c == '\r' || c == '\n' || c == '/')
                 {
                     leftPos++;
@@ -549,7 +551,7 @@ namespace SelraRio.IntelliSense
             {
                 char c = doc[rightPos];
 
-                if (c == ' ' || c == '<' || c == '>' ||
+                if (c == ' ' || c == '\t' || c == '<' || c == '>' ||
                     c == '=' || c == '\'' || c == '"' ||
                     c == '\r' || c == '\n' || c == '/')
                 {
@@ -582,7 +584,7 @@ namespace SelraRio.IntelliSense
             while (leftPos >= 0)
             {
                 char c = doc[leftPos];
-                if (c == ' ' || c == '>' || c == '=' || c == '\'' || c == '"' ||
+                if (c == ' ' || c == '\t' || c == '>' || c == '=' || c == '\'' || c == '"' ||
                     c == '\r' || c == '\n' || c == '<' || c == '/')
                 {
                     break;
@@ -599,7 +601,7 @@ namespace SelraRio.IntelliSense
                 char c = doc[rightPos];
 
 
-                if (c == ' ' || c == '<' || c == '>' ||
+                if (c == ' ' || c == '\t' || c == '<' || c == '>' ||
                     c == '=' || c == '\'' || c == '"' ||
                     c == '\r' || c == '\n' || c == '/')
                 {
@@ -623,7 +625,7 @@ namespace SelraRio.IntelliSense
             while (currPos >= 0)
             {
                 char c = m_CodeEditor.Document.Text[currPos];
-                if (c == ' ' || c == '>' || c == '=' || c == '\'' ||
+                if (c == ' ' || c == '\t' || c == '>' || c == '=' || c == '\'' ||
                     c == '"' || c == '\r' || c == '\n' || c == '<')
                 {
                     break;

@@ -208,7 +208,7 @@ namespace SelraRio.IntelliSense
             {
                 char c = tagContent[i];
                 // we have found the end, return the name
-                if (c == ' ' || c == '>' || c == '/')
+                if (char.IsWhiteSpace(c) || c == '>' || c == '/')
                     break;
 
                 // just build the name

@@ -72,10 +72,13 @@ namespace SelraRio.Tests
             return selected;
         }
 
-        [Fact]
-        public void CompletionInATagRunningToTheEndOfTheTextOffersItsAttributes()
+        [Theory]
+        [InlineData("<pages the|\r\n")]
+        [InlineData("<pages the|")] // the caret at the very end of the text
+        [InlineData("<pages\r\n\tthe|\r\n")] // a line break and a tab after the name
+        public void CompletionInATagRunningToTheEndOfTheTextOffersItsAttributes(string tag)
         {
-            Assert.Equal("theme", Complete("<configuration>\r\n<system.web>\r\n<pages the|\r\n"));
+            Assert.Equal("theme", Complete("<configuration>\r\n<system.web>\r\n" + tag));
         }
 
         [Fact]
