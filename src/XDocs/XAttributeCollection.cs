@@ -38,9 +38,9 @@ namespace SelraRio.XDocs
 		
 		public void Remove(XAttribute attr)
 		{
-			m_AttrList.Remove(attr);
-			
-			OnAttributeRemoved(new XAttributeAddedOrRemovedEventArgs(attr));
+			if(m_AttrList.Remove(attr)){
+				OnAttributeRemoved(new XAttributeAddedOrRemovedEventArgs(attr));
+			}
 		}
 		
 		/// <summary>

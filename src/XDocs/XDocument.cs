@@ -84,9 +84,9 @@ namespace SelraRio.XDocs
             // create the xDOM model
             foreach (XNode n in nodes)
             {
-                // the first node that is not child of another node
+                // the element that is not child of another node
                 // is actually the root node of the document
-                if (n.ParentNode == null)
+                if (n.ParentNode == null && n.NodeType == XNodeType.Tag)
                 {
                     this.m_DocumentNode = n;
                 }
@@ -142,13 +142,15 @@ namespace SelraRio.XDocs
 
             string movePart = nodeToMove.XmlContent;
             int move = movePart.Length;
-            // if the destination is above this node, the node must move downards
-            if (dest.StartIndex < nodeToMove.StartIndex)
+            // if the destination is below this node, the nodes between move upwards,
+            // and so does the destination once this node is removed
+            if (dest.StartIndex > nodeToMove.StartIndex)
             {
                 move *= -1;
             }
+            int destIndex = dest.StartIndex + Math.Min(move, 0);
             m_Text = m_Text.Remove(nodeToMove.StartIndex, movePart.Length);
-            m_Text = m_Text.Insert(dest.StartIndex, movePart);
+            m_Text = m_Text.Insert(destIndex, movePart);
             // if the parent node is not null,
             // go through other child nodes, if the indices are altered
             // and recalculate the indices
@@ -156,7 +158,7 @@ namespace SelraRio.XDocs
             {
 
                 int sind = Math.Min(dest.StartIndex, nodeToMove.EndIndex);
-                int eind = Math.Max(nodeToMove.StartIndex, dest.EndIndex);
+                int eind = Math.Max(nodeToMove.StartIndex, dest.StartIndex);
 
                 foreach (XNode n in nodeToMove.ParentNode.ChildNodes)
                 {
@@ -165,7 +167,7 @@ namespace SelraRio.XDocs
                 }   
             }
             
-            nodeToMove.Move(dest.StartIndex - nodeToMove.StartIndex);
+            nodeToMove.Move(destIndex - nodeToMove.StartIndex);
         }
 
         public void MoveAfter(XNode nodeToMove, XNode dest)
@@ -178,13 +180,15 @@ namespace SelraRio.XDocs
             string movePart = nodeToMove.XmlContent;
 
             int move = movePart.Length;
-            // if the destination is above this node, the node must move downards
-            if (dest.StartIndex < nodeToMove.StartIndex)
+            // if the destination is below this node, the nodes between and the destination
+            // move upwards, and so does the end of the destination once this node is removed
+            if (dest.StartIndex > nodeToMove.StartIndex)
             {
                 move *= -1;
             }
+            int destIndex = dest.EndIndex + 1 + Math.Min(move, 0);
             m_Text = m_Text.Remove(nodeToMove.StartIndex, movePart.Length);
-            m_Text = m_Text.Insert(dest.EndIndex + 1, movePart);
+            m_Text = m_Text.Insert(destIndex, movePart);
             if (nodeToMove.ParentNode != null)
             {
                 int sind = Math.Min(dest.EndIndex, nodeToMove.EndIndex);
@@ -197,7 +201,7 @@ namespace SelraRio.XDocs
                 }
             }
             
-            nodeToMove.Move(dest.StartIndex - nodeToMove.StartIndex);
+            nodeToMove.Move(destIndex - nodeToMove.StartIndex);
         }
 
     }

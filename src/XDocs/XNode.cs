@@ -246,7 +246,7 @@ namespace SelraRio.XDocs
 
             m_NodeType = XNodeType.TextNode;
 
-            if (content.Length > 3 &&
+            if (content.Length >= 3 &&
                  (content[0] == '<' || content[content.Length - 1] == '>'))
             {
                 if (content.StartsWith("<!--"))
@@ -272,13 +272,13 @@ namespace SelraRio.XDocs
 
                 //--Extract Name
                 StringBuilder desc = new StringBuilder();
-                // Name runs from the second character up to a space, '>' or '/'. For "<a:b x='1'>"
-                // the name is "a:b"; for "</item>" the '/' stops it at once, so the name is empty.
+                // Name runs from the second character up to white space, '>' or a '/' after it. For
+                // "<a:b x='1'>" the name is "a:b"; for "</item>" it is "item", once the '/' is trimmed.
                 for (int i = 1; i < content.Length; i++)
                 {
                     char ch = content[i];
 
-                    if (ch == ' ' || ch == '>' || ch =='/')
+                    if (char.IsWhiteSpace(ch) || ch == '>' || (ch =='/' && i > 1))
                     {
                         break;
                     }
@@ -390,6 +390,10 @@ namespace SelraRio.XDocs
             // Example: content of 10 characters replaced by 25 moves EndIndex 15 further on.
             int diff = newContent.Length - m_XmlContent.Length;
             m_EndIndex += diff;
+            m_XmlContent = newContent;
+            // The text content lies between the start tag and the closing tag now added.
+            int i = newContent.IndexOf('>');
+            m_TextContent = newContent.Substring(i + 1, newContent.LastIndexOf('<') - i - 1);
         }
 
 

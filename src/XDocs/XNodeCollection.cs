@@ -45,9 +45,9 @@ namespace SelraRio.XDocs
 
 		public void Remove(XNode node)
 		{
-			// NodeRemoved fires even when the node was not in the list.
-			m_NodeList.Remove(node);
-			OnNodeRemoved(new XNodeAddedOrRemovedEventArgs(node));
+			// A node that is not in the list raises no NodeRemoved event.
+			if (m_NodeList.Remove(node))
+				OnNodeRemoved(new XNodeAddedOrRemovedEventArgs(node));
 		}
 
 		/// <summary>

@@ -120,17 +120,17 @@ namespace SelraRio.XDocs
                         if (isComment)
                         {
                             //End of Comment
-                            if (y < xmlDocument.Length - 3 && xmlDocument.Substring(y, 3) == "-->")
+                            if (y <= xmlDocument.Length - 3 && xmlDocument.Substring(y, 3) == "-->")
                             {
-                                return new XNode(parent, xmlDocument.Substring(x, y + 3 - x + 1), x, y + 3);
+                                return new XNode(parent, xmlDocument.Substring(x, y + 3 - x), x, y + 2);
                             }
                         }
                         else if (isCdataSection)
                         {
                             //End of CDATA section
-                            if (y < xmlDocument.Length - 3 && xmlDocument.Substring(y, 3) == "]]>")
+                            if (y <= xmlDocument.Length - 3 && xmlDocument.Substring(y, 3) == "]]>")
                             {
-                                return new XNode(parent, xmlDocument.Substring(x, y + 3 - x + 1), x, y + 3);
+                                return new XNode(parent, xmlDocument.Substring(x, y + 3 - x), x, y + 2);
                             }
                         }
                         else
@@ -140,8 +140,8 @@ namespace SelraRio.XDocs
                             //Found end
                             if (ch == '>')
                             {
-                                // Now We have found a tag
-                                bool isClosedTag = (xmlDocument[y - 1] == '/');
+                                // Now We have found a tag; "<a/>" and "<?xml ...?>" hold no children
+                                bool isClosedTag = (xmlDocument[y - 1] == '/' || xmlDocument[y - 1] == '?');
 
                                 
                                  XNode node = new XNode(parent,
@@ -162,11 +162,10 @@ namespace SelraRio.XDocs
 
                                         if (childNode != null)
                                         {
-                                            // A closing tag like "</a>" has '/' at index 2 because
-                                            // the content includes the leading '<' plus one more
-                                            // char; name then matches after the '/' is trimmed.
+                                            // A closing tag like "</a>" has '/' at index 1, right
+                                            // after the '<'; its name is "a", with the '/' trimmed.
                                             if (childNode.XmlContent.Length > 2 &&
-                                                childNode.XmlContent[2] == '/' &&
+                                                childNode.XmlContent[1] == '/' &&
                                                 childNode.Name == node.Name)
                                             {
                                                 // Extends the parent's end to the end of its closing

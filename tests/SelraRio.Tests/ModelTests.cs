@@ -184,6 +184,29 @@ namespace SelraRio.Tests
         }
 
         [Fact]
+        public void XDocumentFindsTheNodesAndMovesThemInItsText()
+        {
+            XDocs.XDocument doc = new XDocs.XDocument();
+            doc.Load("<?xml version=\"1.0\"?><r><a/><!--c-->x<b\r\n k=\"1\">t</b><![CDATA[d]]><c></c></r><!--e-->");
+            // The declaration holds no nodes, and the comment after the root is not taken for it.
+            Assert.Empty(XDocs.XNodeFinder.FindNodes(doc.Text)[0].ChildNodes);
+            XDocs.XNode[] k = doc.DocumentNode.ChildNodes.ToArray();
+            string[] parts = k.Select(n => n.XmlContent).ToArray();
+            Assert.Equal(new[] { "<a/>", "<!--c-->", "x", "<b\r\n k=\"1\">t</b>", "<![CDATA[d]]>", "<c></c>" }, parts);
+            // Moves k[node] before or after k[dest]; order lists the parts as the text then holds them.
+            void Move(Action<XDocs.XNode, XDocs.XNode> move, int node, int dest, string order)
+            {
+                move(k[node], k[dest]);
+                Assert.Equal("<?xml version=\"1.0\"?><r>" + string.Concat(order.Select(c => parts[c - '0'])) + "</r><!--e-->", doc.Text);
+                Assert.All(k, n => Assert.Equal(n.XmlContent, doc.Text.Substring(n.StartIndex, n.EndIndex - n.StartIndex + 1)));
+            }
+            Move(doc.MoveBefore, 0, 5, "123405");
+            Move(doc.MoveAfter, 5, 3, "123540");
+            Move(doc.MoveAfter, 3, 0, "125403");
+            Move(doc.MoveBefore, 3, 5, "123540");
+        }
+
+        [Fact]
         public void StylesAndRecentFilesSurviveTheirTextForm()
         {
             NodeStyle style = new NodeStyle();
