@@ -276,11 +276,13 @@ namespace SelraRio
 
       public override void Load(string file)
       {
-         m_OutputDocument = new XmlDocument();
+         XmlDocument doc = new XmlDocument();
          // With no resolver, loading does not fetch external DTDs or entities.
-         m_OutputDocument.XmlResolver = null;
-         m_OutputDocument.PreserveWhitespace = true;
-         m_OutputDocument.Load(file);
+         doc.XmlResolver = null;
+         doc.PreserveWhitespace = true;
+         // Loaded aside first, so a file that fails to load leaves the current document as it is.
+         doc.Load(file);
+         m_OutputDocument = doc;
          m_IsParsed = false;
          m_OutputDocument.NodeRemoved += new XmlNodeChangedEventHandler(outputDocument_NodeRemoved);
          m_OutputDocument.NodeRemoving += new XmlNodeChangedEventHandler(outputDocument_NodeRemoving);
@@ -294,17 +296,18 @@ namespace SelraRio
 
       public override void Save(string file) 
       {
-         DocumentFileSavingEventArgs e = new DocumentFileSavingEventArgs(m_OutputDocument.InnerText);
+         DocumentFileSavingEventArgs e = new DocumentFileSavingEventArgs(m_OutputDocument.InnerXml);
          OnDocumentFileSavingEventHandler(e);
+         // Either write below is this document's own. A write to a new path comes before the
+         // watcher is aimed at it, so it is never seen.
+         m_Saving = file == Path;
          // If a saving handler replaced the text, that text is written as-is. Otherwise the
          // document saves itself.
-         if (e.TextToSave != m_OutputDocument.InnerText)
+         if (e.TextToSave != m_OutputDocument.InnerXml)
          {
             FileStream fileStream = null;
             try
             {
-               // A write to a new path comes before the watcher is aimed at it, so it is never seen.
-               m_Saving = file == Path;
                fileStream = new FileStream(file, FileMode.Create);
                StreamWriter sw = new StreamWriter(fileStream);
                sw.Write(e.TextToSave);

@@ -184,6 +184,16 @@ namespace SelraRio.Tests
         }
 
         [Fact]
+        public void SaveWritesTheMarkupASavingHandlerAdjusts()
+        {
+            ConfigDocumentFile doc = LoadConfig(NewEngine("2.0"), SECTIONS);
+            doc.DocumentFileSaving += (s, e) => e.TextToSave += "\r\n<!-- saved -->";
+            string path = WriteTemp("copy.config", "");
+            doc.Save(path);
+            Assert.Equal(doc.Text + "\r\n<!-- saved -->", File.ReadAllText(path));
+        }
+
+        [Fact]
         public void XDocumentFindsTheNodesAndMovesThemInItsText()
         {
             XDocs.XDocument doc = new XDocs.XDocument();
