@@ -149,10 +149,13 @@ namespace SelraRio
 				m_Attrib.InsertIntoOutput = true;
 				m_Attrib.Value = m_TBox.Text;
 				
+				// The font replaced here was made by this control, so it is disposed.
+				Font oldFont = m_TBox.Font;
 				if(m_TBox.Text != m_Attrib.Default) 
 					m_TBox.Font =new Font(m_TBox.Font,FontStyle.Bold);
 				else
 					m_TBox.Font =new Font(m_TBox.Font,FontStyle.Regular);
+				oldFont.Dispose();
 			}
 		}
 
@@ -164,10 +167,13 @@ namespace SelraRio
 				m_Attrib.InsertIntoOutput = true;
 				m_Attrib.Value = m_CBox.Text;
 				
+				// The font replaced here was made by this control, so it is disposed.
+				Font oldFont = m_CBox.Font;
 				if(m_CBox.Text != m_Attrib.Default) 
 					m_CBox.Font =new Font(m_CBox.Font,FontStyle.Bold);
 				else
 					m_CBox.Font =new Font(m_CBox.Font,FontStyle.Regular);
+				oldFont.Dispose();
 			}
 		}
 		

@@ -209,7 +209,9 @@ namespace SelraRio
 
             // draw path
             Color c = Color.SteelBlue;
-            g.DrawPath(new Pen(c, 2), gp);
+            using (Pen pen = new Pen(c, 2))
+                g.DrawPath(pen, gp);
+            gp.Dispose();
         }
     }
 }

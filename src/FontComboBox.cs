@@ -61,6 +61,7 @@ namespace SelraRio
 		/// </summary>
 		public void Populate()
 		{
+			Items.Clear();
 			foreach(FontFamily font in FontFamily.Families)
 			{
 				// A family without a regular style would make new Font(name, size) throw when
@@ -90,6 +91,8 @@ namespace SelraRio
 				Font font = new Font(name, DEFAULT_SIZE);
 				Graphics graphics = CreateGraphics();	
 				SizeF scaledSize = graphics.MeasureString(name, font);
+				graphics.Dispose();
+				font.Dispose();
 				
 				e.ItemHeight = (int)scaledSize.Height;
 				itemWidth = (int)scaledSize.Width;
@@ -120,31 +123,34 @@ namespace SelraRio
 					e.Graphics.DrawString(
 						name,
 						font,
-						new SolidBrush(SystemColors.HighlightText),
+						SystemBrushes.HighlightText,
 						e.Bounds.X * 2,
 						e.Bounds.Y);
 				}	
 				// Pokud je položka zakázaná pro výběr, zobrazí se šedivě
 				else if((e.State & DrawItemState.Disabled) != 0)
 				{
-					e.Graphics.FillRectangle(new SolidBrush(SystemColors.Control), e.Bounds);	
+					e.Graphics.FillRectangle(SystemBrushes.Control, e.Bounds);	
 					e.Graphics.DrawString(
 						name,
 						font,
-						new SolidBrush(SystemColors.GrayText),
+						SystemBrushes.GrayText,
 						e.Bounds.X * 2,
 						e.Bounds.Y);
 				}
 				// V případě normalního stavu, prostě jen vykreslí danou položku
 				else
 				{
+					SolidBrush brush = new SolidBrush(ForeColor);
 					e.Graphics.DrawString(
 						name,
 						font,
-						new SolidBrush(ForeColor),
+						brush,
 						e.Bounds.X * 2,
 						e.Bounds.Y);
+					brush.Dispose();
 				}
+				font.Dispose();
 				e.DrawFocusRectangle();
 			}
 			base.OnDrawItem(e);
@@ -158,6 +164,7 @@ namespace SelraRio
 			// The widest name plus 20 px sets the list width, so a 150 px name gives a 170 px
 			// list.
 			this.DropDownWidth = this.maxWidth + 20; // add room for the scrollbar
+			base.OnDropDown(e);
 		}
 	}
 }

@@ -37,9 +37,9 @@ internal class ImageButton : PictureBox {
   protected override void OnMouseLeave(EventArgs e) {
     base.OnMouseLeave(e);
 
-    // Only restores when an image was saved on enter, so a button without OverImage keeps its
+    // Only restores when OverImage was shown on enter, so a button without OverImage keeps its
     // image and cursor.
-    if (_original != null) {
+    if (OverImage != null) {
       Image = _original;
       Cursor = Cursors.Default;
     }

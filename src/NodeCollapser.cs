@@ -80,6 +80,7 @@ namespace SelraRio
             {
                 g.DrawLine(p, this.Width / 2, 2, this.Width / 2, this.Height - 3);
             }
+            p.Dispose();
         }
     }
 }

@@ -28,6 +28,8 @@ namespace SelraRio
 
         private void CreateShape()
         {
+            if (m_Path != null)
+                m_Path.Dispose();
             m_Path = new GraphicsPath();
             m_Path.AddLine(0, 0, 3, 2);
             m_Path.AddLine(0, 4, 3, 2);

@@ -112,7 +112,9 @@ internal static class NodesUtility {
         gp.AddArc(rect.X + rect.Width - 1 - 20, rect.Y, 20, 20, 0.0f, -90.0f);
 
         gr.FillPath(brush, gp);
-        gr.DrawPath(new Pen(node.Style.BorderColor, 2f), gp);
+        using (var pen = new Pen(node.Style.BorderColor, 2f))
+          gr.DrawPath(pen, gp);
+        gp.Dispose();
 
         // Text is inset by the 2-pixel border width and shifted by the scroll position only after
         // the path is drawn.
@@ -125,6 +127,7 @@ internal static class NodesUtility {
       rect.Offset(scrollPos);
       TextRenderer.DrawText(gr, node.ElementName, node.Style.Font, rect.Location, node.Style.FontColor, TextFormatFlags.Default);
     }
+    format.Dispose();
   }
 }
 }

@@ -369,6 +369,7 @@ namespace SelraRio
 			m_Splitter.Visible = false;
 
 			m_RootStyle                = NodeStyle.DefaultRootStyle; 
+			m_RootSelectedStyle        = NodeStyle.DefaultRootStyle;
 			m_NotFoundStyle            = NodeStyle.DefaultNotFoundStyle; 
 			m_DefaultStyle             = NodeStyle.DefaultStyle; 
 			m_SelectedNodeStyle        = NodeStyle.DefaultSelectedStyle; 
@@ -1004,6 +1005,7 @@ namespace SelraRio
 					pos++;
 				}
 			}
+			format.Dispose();
 		}
 		
 		private void SetAutoScrollSize()

@@ -245,10 +245,11 @@ namespace SelraRio
                 }
 
                 // Other open details views below the clicked row shift too; they start at least
-                // one editor height below it, hence the wider margin.
+                // one editor height below it, hence the wider margin. Their Top is scrolled, so
+                // the scroll offset is added back before comparing with the editor's Top.
                 foreach (Control ctrl in Controls)
                 {
-                    if (ctrl is DetailsView && ctrl.Top > attrChngr.Top + 30)
+                    if (ctrl is DetailsView && ctrl.Top + this.VerticalScroll.Value > attrChngr.Top + 30)
                         ctrl.Top += addHeight;
                 }
 

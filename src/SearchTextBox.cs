@@ -16,7 +16,12 @@ namespace SelraRio
         public string SearchText
         {
             get { return m_SearchText; }
-            set {m_SearchText = value;}
+            set
+            {
+                m_SearchText = value;
+                if (m_IsSearchTextDisplayed)
+                    base.Text = value;
+            }
         }
 
         public bool IsSearchTextDisplayed
@@ -36,8 +41,8 @@ namespace SelraRio
             {
                 if (value != base.Text)
                 {
-                    base.Text = value;
                     m_IsSearchTextDisplayed = false;
+                    base.Text = value;
                 }
             }
         }
@@ -45,9 +50,10 @@ namespace SelraRio
         public SearchTextBox()
             : base()
         {
-            // The setter cleared the flag, so it is set back here.
+            // The setter cleared the flag, so it is set back here and the placeholder dimmed.
             Text = m_SearchText;
             m_IsSearchTextDisplayed = true;
+            SetColor();
         }
 
         protected override void OnEnter(EventArgs e)

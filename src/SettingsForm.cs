@@ -208,9 +208,9 @@ namespace SelraRio
             chBoxEditorFontItalic.Checked = m_EditorFont.Italic;
             chBoxEditorFontUnderline.Checked = m_EditorFont.Underline;
             editorLastSuccess = (uint)Math.Round(m_EditorFont.Size);
-            // FindString matches by prefix, so the first list item starting with these digits is
-            // selected.
-            int ind = cBoxEditorFontSize.FindString(editorLastSuccess.ToString());
+            // Only the list item with exactly these digits is selected; a size the list lacks is
+            // shown as text.
+            int ind = cBoxEditorFontSize.FindStringExact(editorLastSuccess.ToString());
             if (ind != -1)
             {
                 cBoxEditorFontSize.SelectedIndex = ind;
@@ -234,14 +234,16 @@ namespace SelraRio
         }
 
         /// <summary>
-        /// Accepts only whole numbers; text such as 10.5 or letters reverts to the last good size
-        /// before the font is rebuilt.
+        /// Accepts only whole numbers above zero; text such as 0, 10.5 or letters reverts to the
+        /// last good size before the font is rebuilt.
         /// </summary>
         private void cBoxEditorFontSize_Leave(object sender, EventArgs e)
         {
             try
             {
                 uint se = uint.Parse(cBoxEditorFontSize.Text);
+                if (se == 0)
+                    throw new FormatException();
                 editorLastSuccess = se;
             }
             catch
@@ -296,7 +298,7 @@ namespace SelraRio
             chBoxVisualFontItalic.Checked = font.Italic;
             chBoxVisualFontUnderline.Checked = font.Underline;
             visualLastSuccess = (uint)Math.Round(font.Size);
-            int ind = cBoxVisualFontSize.FindString(visualLastSuccess.ToString());
+            int ind = cBoxVisualFontSize.FindStringExact(visualLastSuccess.ToString());
             if (ind != -1)
             {
                 cBoxVisualFontSize.SelectedIndex = ind;
@@ -318,13 +320,16 @@ namespace SelraRio
         }
 
         /// <summary>
-        /// Accepts only whole numbers; anything else reverts to the last good visual size.
+        /// Accepts only whole numbers above zero; anything else reverts to the last good visual
+        /// size.
         /// </summary>
         private void cBoxVisualFontSize_Leave(object sender, EventArgs e)
         {
             try
             {
                 uint se = uint.Parse(cBoxVisualFontSize.Text);
+                if (se == 0)
+                    throw new FormatException();
                 visualLastSuccess = se;
             }
             catch

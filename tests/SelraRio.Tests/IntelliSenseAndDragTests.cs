@@ -249,5 +249,24 @@ namespace SelraRio.Tests
                 Assert.Contains("k1 k8 k5 k2", KeyOrder(tab.Document.Text));
             }
         }
+
+        [Fact]
+        public void APressedRootStaysSelectedAndHit()
+        {
+            using (Form form = new Form())
+            {
+                NodesViewer viewer = new NodesViewer();
+                form.Controls.Add(viewer);
+                form.Show();
+                viewer.GraphicNodes = ModelTests.LoadConfig(ModelTests.NewEngine("2.0"), "<configuration><system.web/></configuration>").GraphicNodes;
+                GraphicNode root = viewer.GraphicNodes[0];
+                Point at = root.Location + new Size(5, 5);
+                Mouse(viewer, "OnMouseDown", at);
+                Mouse(viewer, "OnMouseUp", at);
+                Mouse(viewer, "OnMouseMove", at);
+                Assert.Same(root, viewer.SelectedNode);
+                Assert.Same(root, viewer.GetNodeAtPosition(at));
+            }
+        }
     }
 }

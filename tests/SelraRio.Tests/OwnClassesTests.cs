@@ -10,7 +10,7 @@ namespace SelraRio.Tests
 {
     /// <summary>
     /// The program's own classes and resources: settings reaching a document tab, the forms that
-    /// read a .resx, the reload dialog, and the properties pane's details views.
+    /// read a .resx, the reload dialog, the properties pane's details views, and the search box.
     /// </summary>
     public class OwnClassesTests
     {
@@ -111,6 +111,21 @@ namespace SelraRio.Tests
                     viewer.Controls.Add(new DetailsView());
                 viewer.ClearProperties();
                 Assert.Empty(viewer.Controls.OfType<DetailsView>());
+            }
+        }
+
+        [Fact]
+        public void SearchBoxGivenTextRaisesTextChangedAndShowsItPlain()
+        {
+            using (SearchTextBox box = new SearchTextBox())
+            {
+                int changed = 0;
+                box.TextChanged += delegate { changed++; };
+                Assert.Equal(Color.DimGray, box.ForeColor);
+                box.Text = "pages";
+                Assert.Equal(1, changed);
+                Assert.Equal("pages", box.Text);
+                Assert.Equal(SystemColors.WindowText, box.ForeColor);
             }
         }
     }

@@ -139,6 +139,23 @@ namespace SelraRio.Tests
         }
 
         [Fact]
+        public void SettingsFontSizeOfZeroKeepsTheLastSize()
+        {
+            using (SettingsForm form = new SettingsForm())
+            {
+                form.Show();
+                foreach (string name in new[] { "cBoxEditorFontSize", "cBoxVisualFontSize" })
+                {
+                    ComboBox size = Find<ComboBox>(form, name);
+                    string before = size.Text;
+                    size.Text = "0";
+                    typeof(SettingsForm).GetMethod(name + "_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { size, EventArgs.Empty });
+                    Assert.Equal(before, size.Text);
+                }
+            }
+        }
+
+        [Fact]
         public void SettingsRestoreResetsAllButTheRecentFiles()
         {
             try
