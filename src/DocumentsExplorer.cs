@@ -206,8 +206,19 @@ namespace SelraRio
 					doc.FileSystemReportsChange = false;
 				if (form.ShowDialog() == DialogResult.Yes)
 				{
+					// A file that no longer loads, such as one left as broken XML, is reported and
+					// its document is kept as it was.
 					foreach (DocumentFile doc in list)
-						doc.Load(doc.Path);
+					{
+						try
+						{
+							doc.Load(doc.Path);
+						}
+						catch (Exception exc)
+						{
+							MessageBox.Show(this, exc.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+						}
+					}
 				}
 			}
 		}

@@ -96,11 +96,20 @@ namespace SelraRio.Tests
                         dialog.DialogResult = DialogResult.Cancel;
                     else if (dialog != null)
                         dialog.Controls.OfType<Button>().Single(b => b.Text == "Yes").PerformClick();
+                    else
+                        foreach (Form box in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToArray())
+                            box.Close();
                 };
                 timer.Start();
                 explorer.AskFilesReloadIfChanged();
                 Assert.Contains("appSettings", doc.Text);
                 Assert.DoesNotContain("system.web", doc.Text);
+                // A file left as broken XML is reported, and the document keeps its text.
+                File.WriteAllText(doc.Path, "<configuration>");
+                doc.FileSystemReportsChange = true;
+                ticks = 0;
+                explorer.AskFilesReloadIfChanged();
+                Assert.Contains("appSettings", doc.Text);
             }
         }
 
