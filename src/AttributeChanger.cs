@@ -31,15 +31,15 @@ namespace SelraRio
 		{
 			add
 			{
-				sExpanderClicked += value;
+				m_ExpanderClicked += value;
 			}
 			remove
 			{
-				sExpanderClicked -= value;
+				m_ExpanderClicked -= value;
 			}
 		}
 
-		private ExpanderClickedEventHandler sExpanderClicked;
+		private ExpanderClickedEventHandler m_ExpanderClicked;
  
 		private System.ComponentModel.Container components = null;
 
@@ -371,8 +371,8 @@ namespace SelraRio
 
 		protected virtual void OnExpanderClicked(ExpanderClickedEventArgs e)
 		{
-			if(sExpanderClicked != null)
-				sExpanderClicked(this, e);
+			if(m_ExpanderClicked != null)
+				m_ExpanderClicked(this, e);
 		}
 
 		/// <summary>

@@ -594,7 +594,7 @@ namespace SelraRio
             m_GraphicNodes.Add(grn);
 
             XmlElement childElement;
-            string childPosition;
+            string childPath;
 
             // Only element children are walked. Text, comments and whitespace nodes take no
             // position number.
@@ -607,8 +607,8 @@ namespace SelraRio
                     position++;
                     // Child paths join names with a backslash, and they match the format that
                     // GetReferenceElement splits on.
-                    childPosition = (path.Length > 0) ? (path + "\\" + childNode.Name) : childNode.Name;
-                    ParseOutput(childElement, childPosition, grn);
+                    childPath = (path.Length > 0) ? (path + "\\" + childNode.Name) : childNode.Name;
+                    ParseOutput(childElement, childPath, grn);
                 }
             }
         }

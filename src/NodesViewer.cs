@@ -744,17 +744,17 @@ namespace SelraRio
 			}
 			else
 			{
-				GraphicNode node2 = GetNodeAtPosition(e.Location);
+				GraphicNode hoveredNode = GetNodeAtPosition(e.Location);
 				// The tooltip is updated only when the mouse moves onto a different node, or when
 				// either the hovered node or the tooltip node is null.
-				if (node2 != m_ToolTipGrNode || node2 == null || m_ToolTipGrNode == null)
+				if (hoveredNode != m_ToolTipGrNode || hoveredNode == null || m_ToolTipGrNode == null)
 				{
-					m_ToolTipGrNode = node2;
-					if (node2 != null)
+					m_ToolTipGrNode = hoveredNode;
+					if (hoveredNode != null)
 					{
-						if (node2.IsNotInRefence && node2.ReferenceElement != null)
+						if (hoveredNode.IsNotInRefence && hoveredNode.ReferenceElement != null)
 							m_NodesToolTip.SetToolTip(this, "This element cannot be placed on this position");
-						else if (node2.WrongVersion)
+						else if (hoveredNode.WrongVersion)
 							m_NodesToolTip.SetToolTip(this, "This element is not supported in this version of ASP.NET");
 						else
 							m_NodesToolTip.SetToolTip(this, string.Empty);

@@ -8,16 +8,16 @@ namespace SelraRio
 	/// </summary>
 	public class TabStripItemCreatedEventArgs: EventArgs
 	{
-		private FATabStripItem m_TabStrip;
+		private FATabStripItem m_TabStripItem;
 
 		public FATabStripItem CreatedTabStripItem
 		{
-			get { return m_TabStrip; }
+			get { return m_TabStripItem; }
 		}
 
 		public TabStripItemCreatedEventArgs(FATabStripItem tsi)
 		{
-			m_TabStrip = tsi;
+			m_TabStripItem = tsi;
 		}
 
 	}

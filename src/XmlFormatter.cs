@@ -75,7 +75,7 @@ namespace SelraRio
 				depth++;
 			}
 			XmlNode container = (XmlNode)nodeToFormat.ParentNode;
-			bool hasWhiteSpace = false;
+			bool hasFollowingNode = false;
 			XmlNode xn = nodeToFormat;
 			// Checks whether any non-whitespace sibling follows. If one does, the trailing
 			// whitespace gets child indentation rather than the parent's closing indentation.
@@ -84,7 +84,7 @@ namespace SelraRio
 				xn = xn.NextSibling;
 				if (!(xn is XmlWhitespace))
 				{
-					hasWhiteSpace = true;
+					hasFollowingNode = true;
 					break;
 				}
 			}
@@ -131,7 +131,7 @@ namespace SelraRio
 			string s1 = indent.ToString();
 			string s2 = s1 + m_NodeIndentStr;
 			container.InsertBefore(doc.CreateWhitespace(s2), nodeToFormat);
-			if (hasWhiteSpace)
+			if (hasFollowingNode)
 				container.InsertAfter(doc.CreateWhitespace(s2), nodeToFormat);
 			else
 				container.InsertAfter(doc.CreateWhitespace(s1), nodeToFormat);
