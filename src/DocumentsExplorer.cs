@@ -282,7 +282,7 @@ namespace SelraRio
 			if (CheckDocumentOpened(df))
 				return;
 			if (df is XmlDocumentFile)
-				ShowDocument(((XmlDocumentFile)(df)));
+				ShowDocument((XmlDocumentFile)df);
 			else
 				CreateTabStripItem(df);
 		}

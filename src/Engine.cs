@@ -377,7 +377,7 @@ namespace SelraRio
             AttributeList attrList = new AttributeList();
             XmlElement el;
             Attribute attr;
-            string s, t;
+            string s;
 
             foreach (XmlNode n in refElem.ChildNodes)
             {
@@ -421,8 +421,7 @@ namespace SelraRio
                                 // written to the output.
                                 if (attr.Options.Length > 0 && attr.Required)
                                 {
-                                    t = attr.Options.Split('|')[0];
-                                    attr.Value = t;
+                                    attr.Value = attr.Options.Split('|')[0];
                                 }
                             }
                         }

@@ -272,10 +272,8 @@ namespace SelraRio
         {
             this.m_OutputElement = outElem;
             this.m_ReferenceElement = refElem;
-            string name = refElem.GetAttribute("name");
             // save basic information
-            string outputName = outElem.Name;
-            this.m_ElementName = outputName;
+            this.m_ElementName = outElem.Name;
             this.m_Description = refElem.GetAttribute("description");
             this.m_Url = refElem.GetAttribute("url");
             this.m_Version = refElem.GetAttribute("version");

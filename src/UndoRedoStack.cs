@@ -29,8 +29,7 @@ namespace SelraRio
 			if (CanUndo)
 			{
 				IStackFrame f = m_UndoStack.Pop();
-				IStackFrame o = f.CreateOpposite();
-				m_RedoStack.Push(o);
+				m_RedoStack.Push(f.CreateOpposite());
 				return f;
 			}
 			return null;

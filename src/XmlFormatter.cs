@@ -74,7 +74,7 @@ namespace SelraRio
 				c = c.ParentNode;
 				depth++;
 			}
-			XmlNode container = (XmlNode)nodeToFormat.ParentNode;
+			XmlNode container = nodeToFormat.ParentNode;
 			bool hasFollowingNode = false;
 			XmlNode xn = nodeToFormat;
 			// Checks whether any non-whitespace sibling follows. If one does, the trailing

@@ -40,7 +40,7 @@ namespace SelraRio.XDocs
             get
             {
                 // Throws ArgumentOutOfRangeException for an index outside 0 to Count - 1.
-                return (XDifference)diffList[i];
+                return diffList[i];
             }
         }
 
