@@ -1385,6 +1385,13 @@ namespace Fireball.Windows.Forms
 				Paste();
 				e.Handled = true;
 			}
+			else if (e.Control && e.KeyCode == Keys.Z)
+			{
+				// Undo is the document's, through the tab's Edit > Undo, whose shortcut takes Ctrl+Z
+				// while it is enabled; Mono's text box would undo this editor's own writes to it
+				// without the document knowing, and throw on a longer history. Nor is its keypress a step.
+				e.SuppressKeyPress = true;
+			}
 			else if (e.KeyCode == Keys.Return)
 			{
 				// Mono's text box puts the caret of a click past a line's end in the line break's own
