@@ -1389,7 +1389,8 @@ namespace Fireball.Windows.Forms
 			{
 				// Undo is the document's, through the tab's Edit > Undo, whose shortcut takes Ctrl+Z
 				// while it is enabled; Mono's text box would undo this editor's own writes to it
-				// without the document knowing, and throw on a longer history. Nor is its keypress a step.
+				// without the document knowing, and throw on a longer history. Its keypress is kept
+				// back too, as the tab counts each keypress as an undo step.
 				e.SuppressKeyPress = true;
 			}
 			else if (e.KeyCode == Keys.Return)
