@@ -359,6 +359,7 @@ namespace SelraRio
                 {
                     m_ISense.IntelliSenseCancelled += new EventHandler(m_ISense_IntelliSenseCancelled);
                     m_ISense.IntelliSenseAccepted += new EventHandler(m_ISense_IntelliSenseAccepted);
+                    m_ISense.KeyPress += new KeyPressEventHandler(m_ISense_KeyPress);
                 }
             }
         }
@@ -899,8 +900,23 @@ namespace SelraRio
             // Accepting a suggestion opens the list again straight away, so completion can
             // continue. The IntelliSense is shared by all tabs: only the shown tab, whose editor
             // showed the list, acts. A closed tab, out of the strip, still reports Visible.
+            // The accepted item is one editor step.
             if (this.Visible && this.Parent != null)
+            {
+                AddNewUndo(UndoRedoCaused.CausedByEditor);
+                OnUndoRedoChanged(EventArgs.Empty);
                 ShowISense();
+            }
+        }
+
+        private void m_ISense_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // Each key the open list puts into the shown tab's editor is one editor step.
+            if (this.Visible && this.Parent != null)
+            {
+                AddNewUndo(UndoRedoCaused.CausedByEditor);
+                OnUndoRedoChanged(EventArgs.Empty);
+            }
         }
 
         private void m_ISense_IntelliSenseCancelled(object sender, EventArgs e)

@@ -105,6 +105,11 @@ namespace Fireball.Syntax
 		private DefaultParser m_Parser;
 		private Stack<Edit> m_UndoStack = new Stack<Edit>();
 		private Stack<Edit> m_RedoStack = new Stack<Edit>();
+		/// <summary>
+		/// The last change, while it is a stored deletion by Selection.DeleteSelection; an insertion
+		/// by InsertText at its index joins it as one step.
+		/// </summary>
+		internal Edit m_Deletion;
 
 		#endregion
 
@@ -186,7 +191,15 @@ namespace Fireball.Syntax
 		/// <param name="storeUndo">Whether the insertion is a step of the undo buffer.</param>
 		public void InsertText(string text, int x, int y, bool storeUndo)
 		{
-			Replace(PointToIntPos(new TextPoint(x, y)), 0, text, storeUndo);
+			Edit deletion = m_Deletion;
+			int index = PointToIntPos(new TextPoint(x, y));
+			Replace(index, 0, text, storeUndo);
+			// Completion deletes the word at the caret and inserts its item there: one step.
+			if (storeUndo && text.Length > 0 && deletion != null && deletion.Index == index)
+			{
+				m_UndoStack.Pop();
+				deletion.Inserted = text;
+			}
 		}
 
 		/// <summary>
@@ -227,14 +240,16 @@ namespace Fireball.Syntax
 		}
 
 		/// <summary>
-		/// Replaces length characters at index with text, and raises Changed.
+		/// Replaces length characters at index with text, and raises Changed; returns the change, or
+		/// null when there is none.
 		/// </summary>
-		internal void Replace(int index, int length, string text, bool storeUndo)
+		internal Edit Replace(int index, int length, string text, bool storeUndo)
 		{
 			if (length == 0 && text.Length == 0)
 			{
-				return;
+				return null;
 			}
+			m_Deletion = null;
 			Edit edit = new Edit(index, m_Text.Substring(index, length), text);
 			m_Text = m_Text.Remove(index, length).Insert(index, text);
 			if (storeUndo)
@@ -243,6 +258,7 @@ namespace Fireball.Syntax
 				m_RedoStack.Clear();
 			}
 			OnChanged(edit);
+			return edit;
 		}
 
 		/// <summary>
@@ -691,7 +707,7 @@ namespace Fireball.Windows.Forms
 		public void DeleteSelection()
 		{
 			int start = SelStart;
-			m_Editor.Document.Replace(start, SelEnd - start, "", true);
+			m_Editor.Document.m_Deletion = m_Editor.Document.Replace(start, SelEnd - start, "", true);
 		}
 	}
 

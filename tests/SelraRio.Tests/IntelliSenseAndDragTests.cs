@@ -120,20 +120,27 @@ namespace SelraRio.Tests
             }
         }
 
+        /// <summary>A shown DocumentsExplorer with a tab for each config, all sharing one IntelliSense.</summary>
+        static DocumentsExplorer Explorer(params string[] configs)
+        {
+            Engine engine = ModelTests.NewEngine("2.0");
+            DocumentsExplorer explorer = new DocumentsExplorer();
+            explorer.Engine = engine;
+            explorer.IntelliSense = new IntelliSense.IntelliSense(engine);
+            explorer.Show();
+            foreach (string config in configs)
+                explorer.ShowDocument(ModelTests.LoadConfig(engine, config));
+            return explorer;
+        }
+
         [Fact]
         public void AcceptingInOneTabDoesNotActInAnother()
         {
-            Engine engine = ModelTests.NewEngine("2.0");
-            using (DocumentsExplorer explorer = new DocumentsExplorer())
+            string config = "<configuration><system.web></system.web></configuration>";
+            using (DocumentsExplorer explorer = Explorer(config, config))
             {
-                explorer.Engine = engine;
-                explorer.IntelliSense = new IntelliSense.IntelliSense(engine);
-                explorer.Show();
                 foreach (int i in new[] { 0, 1 })
-                {
-                    explorer.ShowDocument(ModelTests.LoadConfig(engine, "<configuration><system.web></system.web></configuration>"));
                     Type(((DocumentTabStripItem)explorer.TabStripItems[i]).CodeEditor, "<configuration>\r\n<system.web>\r\npag|\r\n</system.web>\r\n</configuration>");
-                }
                 int shown = 0;
                 explorer.IntelliSense.IntelliSenseShown += delegate { shown++; };
                 CtrlSpace((DocumentTabStripItem)explorer.TabStripItems[1]);
@@ -146,16 +153,35 @@ namespace SelraRio.Tests
         }
 
         [Fact]
+        public void UndoTakesBackEachKeyTypedIntoTheListAndAnAcceptedItemWhole()
+        {
+            using (DocumentsExplorer explorer = Explorer("<configuration></configuration>", "<configuration><system.web></system.web></configuration>"))
+            {
+                DocumentTabStripItem tab = (DocumentTabStripItem)explorer.TabStripItems[1];
+                Type(tab.CodeEditor, "<configuration>\r\n<system.web>\r\np|\r\n</system.web>\r\n</configuration>");
+                string opened = tab.CodeEditor.Document.Text;
+                CtrlSpace(tab);
+                Form list = explorer.OwnedForms.Last();
+                Call(list, "OnKeyPress", new KeyPressEventArgs('a'));
+                Call(list, "OnKeyPress", new KeyPressEventArgs('g'));
+                Call(list, "OnIntelliAccept", EventArgs.Empty);
+                Assert.Contains("\r\n<pages />", tab.CodeEditor.Document.Text);
+                // The item goes and the word typed before it comes back in one step, then each key.
+                tab.Undo();
+                Assert.Contains("\r\npag\r\n", tab.CodeEditor.Document.Text);
+                tab.Undo();
+                tab.Undo();
+                Assert.Equal(opened, tab.CodeEditor.Document.Text);
+                Assert.False(tab.CanUndo);
+                Assert.False(((DocumentTabStripItem)explorer.TabStripItems[0]).CanUndo);
+            }
+        }
+
+        [Fact]
         public void AcceptingAfterTheShownTabWasClosedActsInTheTabLeft()
         {
-            Engine engine = ModelTests.NewEngine("2.0");
-            using (DocumentsExplorer explorer = new DocumentsExplorer())
+            using (DocumentsExplorer explorer = Explorer("<configuration><system.web></system.web></configuration>", "<configuration></configuration>"))
             {
-                explorer.Engine = engine;
-                explorer.IntelliSense = new IntelliSense.IntelliSense(engine);
-                explorer.Show();
-                explorer.ShowDocument(ModelTests.LoadConfig(engine, "<configuration><system.web></system.web></configuration>"));
-                explorer.ShowDocument(ModelTests.LoadConfig(engine, "<configuration></configuration>"));
                 // The tab closed is the shown one, which leaves the strip still visible.
                 explorer.CloseSelectedTab();
                 DocumentTabStripItem tab = (DocumentTabStripItem)explorer.TabStripItems[0];
